@@ -1,0 +1,29 @@
+using UnityEngine;
+public class PixelBloodEmitter : MonoBehaviour {
+    public bool emitBlood;
+    public Transform refTrans;
+    public GameObject bloodObject;
+    int timer;
+	// Use this for initialization
+	void Start () {
+        emitBlood = false;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+        // Counts frames, not time, so blood spawns every third frame and the rate depends on the
+        // frame rate.
+        timer++;
+        if (timer > 2)
+        {
+            timer = 0;
+            GameObject bl = Instantiate(bloodObject) as GameObject;
+            bl.transform.position = transform.position;
+            bl.transform.rotation = transform.rotation;
+
+            // Adds up to 20 degrees of random spread before pushing each drop along its down axis.
+            bl.transform.Rotate(0, 0, Random.Range(-20,20));
+                bl.GetComponent<Rigidbody>().AddForce(bl.transform.up * -30000);
+        }
+	}
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+using UnityEngine.Purchasing;
+using UnityEngine.Advertisements;
+using Facebook.Unity;
+using Parse;
+/// <summary>
+/// The press handler does nothing yet.
+/// </summary>
+public class RemoveAdsPurchse : MonoBehaviour {
+    public GlobalReferenceobject GRO;
+	void OnPress(bool isPressed)
+    {
+        if(isPressed)
+        {
+        }
+	}
+}

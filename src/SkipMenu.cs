@@ -1,0 +1,30 @@
+using UnityEngine;
+using UnityEngine.Purchasing;
+using UnityEngine.Advertisements;
+using Facebook.Unity;
+using Parse;
+/// <summary>
+/// Marks the global object to skip the menu once it is ready, then removes itself.
+/// </summary>
+public class SkipMenu : MonoBehaviour
+{
+
+    public bool destroy;
+	void LateUpdate ()
+    {
+        foreach (GameObject go in GameObject.FindGameObjectsWithTag("GLOBAL"))
+        {
+            if (go.GetComponent<GlobalHolder>().MainMenu != null && go.GetComponent<GlobalHolder>().Consumables != null)
+            {
+                go.GetComponent<GlobalHolder>().SkipMenu = true;
+            }
+            // Any object tagged GLOBAL triggers destruction, even if the menu flag could not be
+            // set yet.
+            destroy = true;
+        }
+        if (destroy)
+        {
+            Destroy(gameObject);
+        }
+    }
+}

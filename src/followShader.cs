@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class followShader : MonoBehaviour
+{
+    public Renderer followRenderer;
+
+    private void FixedUpdate()
+    {
+        transform.GetComponent<Renderer>().material.mainTexture = followRenderer.material.mainTexture;
+    }
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class forceshift : MonoBehaviour
+{
+    public LevelUpSlideIn lusi1;
+    public LevelUpSlideIn lusi2;
+    public LevelUpSlideIn lusi3;
+
+    public void DO()
+    {
+        lusi1.slideIn = true;
+        lusi2.slideIn = true;
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class playonspawn : MonoBehaviour
+{
+    public AudioClip audio;
+
+    public void PlayStart()
+    {
+        Camera.main.GetComponent<AudioSource>().PlayOneShot(audio);
+    }
+}
