@@ -23,7 +23,7 @@ public class Upgrades_button_script : MonoBehaviour {
             
 			MoveToMenu = false;
 
-            ((linkedTransform).GetComponent<UIPanelSlider>().GoToLevelUp = true);
+            (linkedTransform).GetComponent<UIPanelSlider>().GoToLevelUp = true;
 			(Camera.main).GetComponent<LevelUpSlideIn>().Toggle(true);
 		}
 	}
