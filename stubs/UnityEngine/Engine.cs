@@ -128,6 +128,7 @@ namespace UnityEngine
 			RunInvokes();
 			ResumeCoroutines(false);
 			Phase("LateUpdate");
+			Render();
 			ResumeCoroutines(true);
 			RunDestroys();
 			if (pendingLoads.Count > 0)
@@ -167,6 +168,19 @@ namespace UnityEngine
 		{
 			foreach (MonoBehaviour mb in Live())
 				if (mb.started && mb.live && mb.gameObject.activeInHierarchy) Call(mb, method);
+		}
+
+		/// <summary>The renderer's calls: OnGUI on every live script, OnRenderImage on those of enabled cameras. Nothing is drawn.</summary>
+		static void Render()
+		{
+			Phase("OnGUI");
+			foreach (MonoBehaviour mb in Live())
+			{
+				Camera camera = mb.GetComponent<Camera>();
+				if (!mb.started || camera == null || !camera.enabled) continue;
+				MethodInfo m = mb.GetType().GetMethod("OnRenderImage", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+				if (m != null) Invoke(mb, m, new object[] { null, null });
+			}
 		}
 
 		// ---- lifecycle ----
@@ -240,7 +254,7 @@ namespace UnityEngine
 			try
 			{
 				ParameterInfo[] ps = m.GetParameters();
-				object[] args = ps.Length == 0 ? null : new object[] { value ?? (ps[0].HasDefaultValue ? ps[0].DefaultValue : null) };
+				object[] args = ps.Length == 0 ? null : value as object[] ?? new object[] { value ?? (ps[0].HasDefaultValue ? ps[0].DefaultValue : null) };
 				return m.Invoke(target, args);
 			}
 			catch (TargetInvocationException e)
