@@ -392,9 +392,7 @@ public class AnimatedTexture : MonoBehaviour {
 					animationAt = AirAttack.Count - 1;
 					break;
 				case "Wall Slash":
-					// The clamp is taken from the ground dodge list's count, not the wall slash
-					// list's.
-					animationAt = groundDodgeTextures.Count - 1;
+					animationAt = BuildingAttack.Count - 1;
 					break;
 				default:
 					animationAt = 0;

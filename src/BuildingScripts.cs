@@ -25,7 +25,7 @@ public class BuildingScripts : MonoBehaviour {
 				
 				GetComponent<Renderer>().material.SetTextureOffset("_MainTex", new Vector2(timerAt,0));
 				
-				if (move.GetComponent<PlayerControls>().Rot.Equals(new Vector3(0,180,0)) && !Stop)
+				if (move.GetComponent<PlayerControls>().Rot.Equals(Quaternion.Euler(new Vector3(0,180,0))) && !Stop)
 				{
 					timerAt+=Time.deltaTime*0.05f;
 				}
@@ -44,7 +44,7 @@ public class BuildingScripts : MonoBehaviour {
 				// scrolls the texture backwards.
 				timerAt+=Time.deltaTime*move.GetComponent<VelocityCalculator>().curVelocity.x*-0.01f;
 				GetComponent<Renderer>().material.SetFloat("_ScrollX",timerAt);
-				if (move.GetComponent<PlayerControls>().Rot.Equals(new Vector3(0,180,0)) && !Stop)
+				if (move.GetComponent<PlayerControls>().Rot.Equals(Quaternion.Euler(new Vector3(0,180,0))) && !Stop)
 				{
 				}
 			}

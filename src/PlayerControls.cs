@@ -1077,7 +1077,7 @@ public class PlayerControls : MonoBehaviour
 
 				// The lower bound of the glow pulse follows health. At full health it is 0, and at
 				// half health it is -0.5, so the pulse swings wider as health drops.
-				glowlow = -1 + GRO.psh.Health/GRO.psh.MaxHealth;
+				glowlow = -1 + (float)GRO.psh.Health/GRO.psh.MaxHealth;
 				if(FadeIn)
 				{
 					glowAt += Time.deltaTime*GlowRate;
