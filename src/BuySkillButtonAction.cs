@@ -18,7 +18,10 @@ public class BuySkillButtonAction : MonoBehaviour
 
     void Awake()
     {
-
+        gh = GameObject.FindGameObjectWithTag("GLOBAL").GetComponent<GlobalHolder>();
+        pi = gh.playerInfo;
+        psh = pi.playerSkills;
+        AssignedSkill = System.Array.Find(psh.AllSkills(), skill => skill.name == linkedSkillName);
     }
 
     void OnPress(bool isDown)
