@@ -240,15 +240,19 @@ public class AdManager : MonoBehaviour {
     public void WatchAdToContinue()
     {
         StartCoroutine(WaitForAd());
+        var options = new ShowOptions
+        {
+            resultCallback = ContinueCallbackHandler
+        };
 
         if (Advertisement.IsReady("rewardedVideoZone"))
         {
-            Advertisement.Show("rewardedVideoZone");
+            Advertisement.Show("rewardedVideoZone", options);
             Debug.Log("Show Continue Ad");
         }
         else if(Advertisement.IsReady("video"))
         {
-            Advertisement.Show("video");
+            Advertisement.Show("video", options);
             Debug.Log("Show Continue Interstitial Ad Instead");
         }
     }
@@ -259,6 +263,15 @@ public class AdManager : MonoBehaviour {
 
         Advertisement.Show("video");
         Debug.Log("Show Interstitial Ad");
+    }
+
+    // A finished continue ad revives the player as a paid continue does.
+    void ContinueCallbackHandler(ShowResult result)
+    {
+        if (result == ShowResult.Finished)
+        {
+            FindObjectOfType<ContinueYes>().OnComplete();
+        }
     }
 
     void AdCallbackHandler(ShowResult result)
