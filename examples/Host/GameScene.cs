@@ -1002,9 +1002,6 @@ public static class GameScene
 		infoPanel.buyButton = buySkill;
 		billing.skillbuttongrid = skillGrid;
 		billing.UpgradedObject = buySkill.Upgraded;
-		BuySkillButtonAction quickBuy = Button("BuyWingBlock", levelUp).AddComponent<BuySkillButtonAction>();
-		quickBuy.linkedTransform = skillInfo.transform;
-		quickBuy.linkedSkillName = "Wing Block";
 		LevelUp_ExitScript exit = Button("LevelUpExit", levelUp).AddComponent<LevelUp_ExitScript>();
 		exit.linkedTransform = sidePanel.transform;
 		exit.OtherTransform = levelUp.transform;
@@ -1043,6 +1040,9 @@ public static class GameScene
 		pauseSlider.Consumables = shop;
 		PurchasesDialogOpen purchases = Button("PurchasesButton", levelUp).AddComponent<PurchasesDialogOpen>();
 		purchases.other = Obj("PurchasesDialog", levelUp, false);
+		BuySkillButtonAction quickBuy = Button("BuyWingBlock", purchases.other).AddComponent<BuySkillButtonAction>();
+		quickBuy.linkedTransform = skillInfo.transform;
+		quickBuy.linkedSkillName = "Wing Block";
 		purchases.lusi = panelSlide;
 		purchases.pc = pc;
 		purchases.ConsumableObject = shop;
