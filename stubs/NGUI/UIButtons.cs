@@ -6,16 +6,20 @@ public class UIButton : MonoBehaviour
 {
     public bool isEnabled
     {
-        get
-        {
-            Collider col = GetComponent<Collider>();
-            return col == null || col.enabled;
-        }
-        set
-        {
-            Collider col = GetComponent<Collider>();
-            if (col != null) col.enabled = value;
-        }
+        get { return ColliderEnabled(this); }
+        set { SetColliderEnabled(this, value); }
+    }
+
+    internal static bool ColliderEnabled(Component button)
+    {
+        Collider col = button.GetComponent<Collider>();
+        return col == null || col.enabled;
+    }
+
+    internal static void SetColliderEnabled(Component button, bool value)
+    {
+        Collider col = button.GetComponent<Collider>();
+        if (col != null) col.enabled = value;
     }
 }
 
@@ -29,15 +33,10 @@ public class UIImageButton : MonoBehaviour
 
     public bool isEnabled
     {
-        get
-        {
-            Collider col = GetComponent<Collider>();
-            return col == null || col.enabled;
-        }
+        get { return UIButton.ColliderEnabled(this); }
         set
         {
-            Collider col = GetComponent<Collider>();
-            if (col != null) col.enabled = value;
+            UIButton.SetColliderEnabled(this, value);
             if (target != null) target.spriteName = value ? normalSprite : disabledSprite;
         }
     }
