@@ -1,7 +1,8 @@
 // Not a Unity API: the stand-in's runtime that the host drives in place of the engine. It keeps the
-// scene's objects, loads scenes through the host's builder, runs frames at a fixed step (Start,
-// FixedUpdate, Update, Invoke, coroutines, LateUpdate, end-of-frame destroys), delivers messages by
-// name and copies objects for Instantiate. No physics, drawing or sound output.
+// scene's objects, loads scenes through the host's builder, runs frames at a fixed step (destroys and
+// a scene load asked for between frames, Start, FixedUpdate, Update, Invoke, coroutines, LateUpdate,
+// end-of-frame destroys), delivers messages by name and copies objects for Instantiate. No physics,
+// drawing or sound output.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -67,7 +68,7 @@ namespace UnityEngine
 			Input.Reset();
 		}
 
-		/// <summary>Destroys the objects not kept by DontDestroyOnLoad, builds the scene, then wakes it.</summary>
+		/// <summary>Destroys the objects not kept by DontDestroyOnLoad, builds the scene, wakes it, then runs the destroys its Awake calls asked for.</summary>
 		public static void LoadScene(int index)
 		{
 			foreach (GameObject go in new List<GameObject>(objects))
@@ -88,6 +89,7 @@ namespace UnityEngine
 			foreach (GameObject go in created.ToArray())
 				RefreshAll(go);
 			created.Clear();
+			RunDestroys();
 		}
 
 		internal static int SceneIndex(string sceneName)
@@ -97,7 +99,7 @@ namespace UnityEngine
 			return index;
 		}
 
-		/// <summary>Application.LoadLevel and SceneManager.LoadScene load at the end of the frame.</summary>
+		/// <summary>Application.LoadLevel and SceneManager.LoadScene load at the start of the next frame.</summary>
 		internal static AsyncOperation RequestLoad(int index)
 		{
 			AsyncOperation op = new AsyncOperation(index);
@@ -112,6 +114,14 @@ namespace UnityEngine
 
 		static void Frame()
 		{
+			RunDestroys();
+			if (pendingLoads.Count > 0)
+			{
+				AsyncOperation op = pendingLoads[pendingLoads.Count - 1];
+				pendingLoads.Clear();
+				LoadScene(op.level);
+				op.Finish();
+			}
 			Input.BeginFrame();
 			Time.Advance(Step);
 			StartPass();
@@ -131,13 +141,6 @@ namespace UnityEngine
 			Render();
 			ResumeCoroutines(true);
 			RunDestroys();
-			if (pendingLoads.Count > 0)
-			{
-				AsyncOperation op = pendingLoads[pendingLoads.Count - 1];
-				pendingLoads.Clear();
-				LoadScene(op.level);
-				op.Finish();
-			}
 			Input.EndFrame();
 		}
 
