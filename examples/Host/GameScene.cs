@@ -258,6 +258,7 @@ public static class GameScene
 		pc.brilevanA = groundBelow;
 		pc.Rot = Quaternion.Euler(0, 180, 0);
 		pc.isDown = true;
+		pc.GlowRate = 2;
 		pc.FireballEmitter = Emitter("FireballEmitter", player, fireball).gameObject;
 		pc.FireballEmitterTwo = Emitter("FireballEmitterTwo", player, fireball).gameObject;
 		pc.RageModeAura = Obj("RageAura", player, false);
@@ -595,15 +596,17 @@ public static class GameScene
 		spawner.enemiesMediumSpawner = ListOf(archer, mage);
 		spawner.enemiesHardSpawner = ListOf(knight);
 
-		GameObject demonSpawner = Obj("DemonSpawner", level);
-		demonSpawner.transform.position = new Vector3(30, 20, 0);
+		// The spawner and its two turn points ride with the camera, 30 ahead; the turn points are its
+		// siblings, since it moves toward them.
+		GameObject demonSpawner = Obj("DemonSpawner", cam);
+		demonSpawner.transform.localPosition = new Vector3(30, 8, 0);
 		DemonSpawner demons = demonSpawner.AddComponent<DemonSpawner>();
 		demons.GRO = gro;
 		demons.PrefabToSpawn = demon;
-		demons.UpObject = Obj("DemonUp", demonSpawner);
-		demons.UpObject.transform.localPosition = new Vector3(0, 5, 0);
-		demons.DownObject = Obj("DemonDown", demonSpawner);
-		demons.DownObject.transform.localPosition = new Vector3(0, -5, 0);
+		demons.UpObject = Obj("DemonUp", cam);
+		demons.UpObject.transform.localPosition = new Vector3(30, 13, 0);
+		demons.DownObject = Obj("DemonDown", cam);
+		demons.DownObject.transform.localPosition = new Vector3(30, 3, 0);
 		demons.DemonsOnScreen = new List<GameObject>();
 		demons.spawnRate = 5;
 
@@ -612,7 +615,7 @@ public static class GameScene
 		GameObject windowBuilding = Building("WindowBuilding", prefabs, gro, 30, null);
 		GameObject window = Obj("Window", windowBuilding);
 		window.AddComponent<BoxCollider>().isTrigger = true;
-		window.AddComponent<AudioSource>();
+		window.AddComponent<AudioSource>().clip = Clip("glass");
 		WindowTrigger windowTrigger = window.AddComponent<WindowTrigger>();
 		windowTrigger.windowParticlesA = Obj("GlassA", window).AddComponent<ParticleSystem>();
 		windowTrigger.windowParticlesB = Obj("GlassB", window).AddComponent<ParticleSystem>();
