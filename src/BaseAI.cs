@@ -148,8 +148,8 @@ public class BaseAI : MonoBehaviour {
 
         Vector2 pos = new Vector2(Camera.main.WorldToScreenPoint(transform.position).x, Screen.height - Camera.main.WorldToScreenPoint(transform.position).y);
 
-        // Score index by name is Pikeman 0, Archer 1, Knight 2, Mage 3. Any other name awards no
-        // score.
+        // Score index by name is Pikeman 0, Archer 1, Mage 2, Knight 3, as PlayerStatHolder.AddScore
+        // counts them. Any other name awards no score.
         if (EnemyName == "Pikeman")
         {
             GRO.psh.AddScore(0);
@@ -160,11 +160,11 @@ public class BaseAI : MonoBehaviour {
         }
         else if (EnemyName == "Knight")
         {
-            GRO.psh.AddScore(2);
+            GRO.psh.AddScore(3);
         }
         else if (EnemyName == "Mage")
         {
-            GRO.psh.AddScore(3);
+            GRO.psh.AddScore(2);
         }
 
 
@@ -259,11 +259,11 @@ public class BaseAI : MonoBehaviour {
         }
         else if (EnemyName == "Knight")
         {
-            GRO.psh.AddScore(2);
+            GRO.psh.AddScore(3);
         }
         else if (EnemyName == "Mage")
         {
-            GRO.psh.AddScore(3);
+            GRO.psh.AddScore(2);
         }
 
         if (collected == 0)
