@@ -1,0 +1,25 @@
+using UnityEngine;
+using Xunit;
+
+public class AchievementTests : GameTest
+{
+	[Fact]
+	public void RunningPastTheFirstDistanceMarkUnlocksItsAchievementOnce()
+	{
+		Assert.True(GRO.AT.m_IsSignedIn, "the tracker signs in when the scene wakes");
+		StartRun();
+		for (int i = 0; i < 300 && Psh.DistanceScore * 6.6f <= 4000; i++) Frames(10);
+		Frames(60);
+		Assert.Equal(100, Social.Progress[ACHID.DistanceAchievements[0]]);
+		Assert.Equal(1, Social.ProgressCount[ACHID.DistanceAchievements[0]]);
+		Assert.False(Social.Progress.ContainsKey(ACHID.DistanceAchievements[1]));
+		NoScriptErrors();
+	}
+
+	[Fact]
+	public void TheSignInButtonSignsOutWhenSignedIn()
+	{
+		Run("press GoogleSignIn");
+		Assert.False(Social.localUser.authenticated);
+	}
+}

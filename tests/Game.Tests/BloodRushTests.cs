@@ -1,0 +1,48 @@
+using UnityEngine;
+using Xunit;
+
+public class BloodRushTests : GameTest
+{
+	static void Kill()
+	{
+		GameObject enemy = Find("OuterCollider").transform.parent.gameObject;
+		for (int i = 0; i < 10 && enemy.activeSelf; i++)
+		{
+			Run("key Slash down");
+			Frames(2);
+			Run("touch OuterCollider Gargoyle");
+			Run("key Slash up");
+			Frames(2);
+		}
+		Assert.False(enemy.activeSelf, "the enemy dies");
+	}
+
+	static string Texture(string name) { return Find(name).GetComponent<Renderer>().material.mainTexture.name; }
+
+	[Fact]
+	public void TheTenthKillInARowStartsRageModeAndItsVisuals()
+	{
+		StartRun();
+		for (int i = 0; i < 9; i++) Kill();
+		Assert.NotNull(Find("Counter9"));
+		Assert.False(GRO.RageModeBehaviour.triggerRageNow, "nine kills are not enough");
+		Assert.Null(Find("RageBurst"));
+
+		Kill();
+		Assert.Null(Find("Counter9"));
+		Assert.NotNull(Find("RageBurst"));
+		Assert.NotNull(Find("BloodrushLabel"));
+		Frames(200);
+		Assert.True(GRO.RageModeBehaviour.IsInRageMode);
+		Assert.Equal("ragebackground", Texture("BG"));
+		Assert.Equal("bloodwater", Texture("Waterfall"));
+		Assert.Equal(Color.red, Get<AnimatedParticle>("Rain").mainColour);
+		Assert.Equal(1, Social.Progress[ACHID.BloodRushAchievements[0]]);
+
+		Frames(600); // rage lasts ten seconds
+		Assert.False(GRO.RageModeBehaviour.IsInRageMode);
+		Assert.Equal("background", Texture("BG"));
+		Assert.Equal("water", Texture("Waterfall"));
+		NoScriptErrors();
+	}
+}

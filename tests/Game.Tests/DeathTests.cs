@@ -1,0 +1,101 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+public class DeathTests : GameTest
+{
+	static void Die()
+	{
+		Psh.Health = 0;
+		Frames(1);
+	}
+
+	static void AssertRevived()
+	{
+		Assert.Null(Find("RevivePanel"));
+		Assert.NotNull(Find("ReviveCountDown"));
+		Assert.False(Psh.enabled, "the player waits for the countdown");
+		Frames(95); // the countdown tween finishes and sends Respawn
+		Assert.True(Psh.enabled);
+		Assert.Equal(120, Psh.Health);
+		float x = Pc.transform.position.x;
+		Frames(30);
+		Assert.True(Pc.transform.position.x > x, "the run goes on");
+	}
+
+	[Fact]
+	public void DyingOffersARevivePayingSixHundredCoinsRevivesAfterTheCountdown()
+	{
+		Info.Coins = 650;
+		StartRun();
+		Die();
+		Assert.True(Get<DeathCinematic>("Gargoyle").enabled);
+		Assert.NotNull(Find("RevivePanel"));
+		Assert.NotNull(Find("Num9"));
+		Frames(130);
+		Assert.NotNull(Find("Num8"));
+		Assert.Null(Find("GameOverPanel"));
+
+		Run("press ContinueYes");
+		Assert.Equal(50, Info.Coins);
+		Assert.Contains("<Coins>50</Coins>", File.ReadAllText(PlayerInformation.SavePath));
+		AssertRevived();
+		NoScriptErrors();
+	}
+
+	[Fact]
+	public void TooFewCoinsOpenTheMerchantPanelInstead()
+	{
+		Info.Coins = 599;
+		StartRun();
+		Die();
+		Run("press ContinueYes");
+		Assert.NotNull(Find("Merchant Panel"));
+		Assert.Equal(599, Info.Coins);
+		Assert.NotNull(Find("RevivePanel"));
+		Assert.Null(Find("ReviveCountDown"));
+	}
+
+	[Fact]
+	public void TheReviveIsOfferedOnlyOnce()
+	{
+		StartRun();
+		Die();
+		Run("press ContinueFree");
+		AssertRevived();
+		Die();
+		Assert.Null(Find("RevivePanel"));
+		Assert.NotNull(Find("GameOverPanel"));
+	}
+
+	[Fact]
+	public void DecliningRaisesGameOverAndShowsTheStats()
+	{
+		StartRun();
+		Die();
+		int gameOvers = 0;
+		System.Action<GameEvent> counter = e => { if (e == GameEvent.GameOver) gameOvers++; };
+		GlobalReferenceobject.NewGameEvent += counter;
+		try
+		{
+			Run("press ContinueNo");
+		}
+		finally
+		{
+			GlobalReferenceobject.NewGameEvent -= counter;
+		}
+		Assert.Equal(1, gameOvers);
+		Assert.NotNull(Find("GameOverPanel"));
+		Assert.Null(Find("RevivePanel"));
+	}
+
+	[Fact]
+	public void WatchingTheContinueAdRevives()
+	{
+		StartRun();
+		Die();
+		Run("press ContinueWatchAd");
+		Assert.Equal(1, UnityEngine.Advertisements.Advertisement.ShowCount);
+		AssertRevived();
+	}
+}

@@ -1,0 +1,41 @@
+using UnityEngine;
+using Xunit;
+
+public class EffectsTests : GameTest
+{
+	static Texture PlayerTexture { get { return Pc.GetComponent<Renderer>().material.mainTexture; } }
+	static float FogOffset { get { return Get<Renderer>("Fog").material.mainTextureOffset.x; } }
+
+	[Fact]
+	public void RunningFlipsFramesAndTheCameraAndParallaxFollow()
+	{
+		StartRun();
+		Texture frame = PlayerTexture;
+		Vector3 root = Get<tk2dParallaxCamera>("Main Camera").rootPosition;
+		Frames(5);
+		Assert.StartsWith("moving", PlayerTexture.name);
+		Assert.NotSame(frame, PlayerTexture);
+		Frames(55);
+		Transform cam = Camera.main.transform;
+		Assert.InRange(Pc.transform.position.x - cam.position.x, 0f, 4f);
+		float layerX = Find("ParallaxLayer").transform.position.x;
+		Assert.Equal(root.x + (cam.position.x - root.x) * 0.5f, layerX, 3);
+		Assert.Equal(Pc.transform.position.x, Find("Blur1").transform.position.x, 1);
+		NoScriptErrors();
+	}
+
+	[Fact]
+	public void FogScrollsWhileThePlayerFacesAheadAndStopsOnAWall()
+	{
+		StartRun();
+		float start = FogOffset;
+		Frames(60);
+		Assert.Equal(start + 0.05f, FogOffset, 3);
+		Run("touch Gargoyle collider4");
+		Frames(2);
+		float onWall = FogOffset;
+		Frames(60);
+		Assert.Equal(onWall, FogOffset);
+		NoScriptErrors();
+	}
+}

@@ -1,0 +1,39 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using Xunit;
+
+public class HighScoreTableTests : GameTest
+{
+	// The table's continuations run on the thread pool.
+	static void WaitFor(Func<bool> done)
+	{
+		Stopwatch watch = Stopwatch.StartNew();
+		while (!done() && watch.ElapsedMilliseconds < 5000) Thread.Sleep(10);
+		Assert.True(done(), "timed out");
+	}
+
+	[Fact]
+	public void PostedScoresListHighestFirstOnRefreshAndNotAfterCancel()
+	{
+		HighScoreConnector table = Get<HighScoreConnector>("HighScores");
+		string rows = Path.Combine(DataFolder, "parse-GameScore.json");
+		table.PostHighScore("Ann", 300);
+		WaitFor(() => File.Exists(rows));
+		table.PostHighScore("Bob", 900);
+		WaitFor(() => File.ReadAllText(rows).Contains("Bob"));
+		table.HighScoreList.Clear();
+		Run("press RefreshScores");
+		WaitFor(() => table.HighScoreList.Count == 2);
+		Assert.Equal(new[] { "Bob", "Ann" }, table.HighScoreList.ConvertAll(p => p.Name));
+		Assert.Equal(new[] { 900, 300 }, table.HighScoreList.ConvertAll(p => p.Score));
+
+		table.HighScoreList.Clear();
+		Run("press CancelScores");
+		Run("press RefreshScores");
+		Thread.Sleep(200);
+		Assert.Empty(table.HighScoreList);
+		NoScriptErrors();
+	}
+}

@@ -1,0 +1,69 @@
+using System.Collections.Generic;
+using Facebook.Unity;
+using UnityEngine;
+using Xunit;
+
+public class TallyTests : GameTest
+{
+	static void Kill()
+	{
+		GameObject enemy = Find("OuterCollider").transform.parent.gameObject;
+		for (int i = 0; i < 10 && enemy.activeSelf; i++)
+		{
+			Run("key Slash down");
+			Frames(2);
+			Run("touch OuterCollider Gargoyle");
+			Run("key Slash up");
+			Frames(2);
+		}
+		Assert.False(enemy.activeSelf, "the enemy dies");
+	}
+
+	static long PostedScore()
+	{
+		long posted = -1;
+		FB.API("/app/scores", HttpMethod.GET, r =>
+		{
+			foreach (object row in (List<object>)r.ResultDictionary["data"])
+				posted = (long)((Dictionary<string, object>)row)["score"];
+		});
+		return posted;
+	}
+
+	[Fact]
+	public void GameOverCountsUpTheRunKeepsAndPostsTheHighScoreAndReplayGoesToTheShop()
+	{
+		Run("press FacebookButton");
+		StartRun();
+		Frames(300);
+		Kill();
+		Kill();
+		Frames(1);
+		int distance = Psh.DistanceScore;
+		Assert.True(distance > 0);
+		int expected = 100 * Psh.PikemenKilled + 250 * Psh.ArchersKilled + distance;
+		Psh.Health = 0;
+		Frames(1);
+		Run("press ContinueNo");
+		Frames(1);
+		Assert.Equal(Psh.PikemenKilled.ToString(), Get<UILabel>("TallyPikemen").text);
+		Assert.Equal(distance.ToString(), Get<UILabel>("TallyDistance").text);
+		Assert.Null(Find("ReplayButton"));
+
+		Frames(600);
+		Assert.Equal(expected.ToString(), Get<UILabel>("TallyScore").text);
+		Assert.Equal(expected, Info.LocalHighScore);
+		Assert.Equal(expected, PostedScore());
+		Assert.NotNull(Find("ReplayButton"));
+		Assert.NotNull(Find("MainMenuButton"));
+		Assert.Null(Find("SkipTally"));
+		NoScriptErrors();
+
+		Run("press ReplayButton");
+		Frames(2);
+		Assert.Equal(expected, Info.LocalHighScore); // the reloaded scene read the saved player
+		Assert.Equal(expected.ToString(), Get<UILabel>("HighScoreLabel").text);
+		Assert.NotNull(Find("ConsumablePanel")); // a replay with credits skips the menu
+		Assert.Null(Find("StartButton"));
+	}
+}
