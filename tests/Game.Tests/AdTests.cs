@@ -19,9 +19,9 @@ public class AdTests : GameTest
 		Assert.NotNull(Find("GoldRewardPanel"));
 		Assert.Null(Find("Merchant Panel"));
 		Assert.Equal(1f, Time.timeScale);
-		Assert.False(AdManager._adManager.allowAd);
+		Assert.False(AdManager._adManager.adButton.activeSelf, "the watch-ad button cools down");
 		Frames(610);
-		Assert.True(AdManager._adManager.allowAd, "the ad comes back after its 10 s cooldown");
+		Assert.True(AdManager._adManager.adButton.activeSelf, "the button comes back after its 10 s cooldown");
 		Load(GameScene.Game);
 		Assert.Equal(100, Info.Coins);
 	}

@@ -25,6 +25,17 @@ public class EffectsTests : GameTest
 	}
 
 	[Fact]
+	public void DeathTurnsThePictureGreyAndAReviveClearsIt()
+	{
+		StartRun();
+		Psh.Health = 0;
+		Frames(200);
+		Assert.Equal(0.5f, Camera.main.GetComponent<GrayscaleEffect>().range, 3);
+		Run("press ContinueFree");
+		Assert.Equal(0f, Camera.main.GetComponent<GrayscaleEffect>().range);
+	}
+
+	[Fact]
 	public void FogScrollsWhileThePlayerFacesAheadAndStopsOnAWall()
 	{
 		StartRun();

@@ -29,6 +29,10 @@ public class MenuTests : GameTest
 		Assert.False(Get<UIPanelSlider>("PausePanel").isIn);
 		Assert.False(EasyAmazonAdsManager.BannerShowing);
 		Assert.NotNull(Find("PauseButton"));
+		Skills.HasAds = false;
+		Run("press PauseButton");
+		Assert.False(EasyAmazonAdsManager.BannerShowing, "no banner once the player has no ads");
+		Run("press ResumeButton");
 
 		Run("key Escape down");
 		Frames(1);
