@@ -34,6 +34,8 @@ public class DeathTally : MonoBehaviour {
 
 	void Start()
 	{
+		// The run's kills, souls and hearts go to the achievements once, at the tally.
+		GRO.psh.IncrementAchievements();
 		// When an upgrade is available the tally waits four seconds while the upgrade notice
 		// plays.
 		if (GRO.GH.playerInfo.playerSkills.CanGetAbility ()) {
