@@ -48,6 +48,8 @@ public class TallyTests : GameTest
 		Frames(1);
 		Assert.Equal(Psh.PikemenKilled.ToString(), Get<UILabel>("TallyPikemen").text);
 		Assert.Equal(distance.ToString(), Get<UILabel>("TallyDistance").text);
+		Assert.Equal(Psh.PikemenKilled, Social.Progress[ACHID.PikemenAchievments[0]]); // the run's kills count towards the achievements
+		Assert.Equal(Psh.ArchersKilled, Social.Progress[ACHID.ArcherAchievments[0]]);
 		Assert.Null(Find("ReplayButton"));
 
 		Frames(600);
