@@ -3,20 +3,6 @@ using Xunit;
 
 public class BloodRushTests : GameTest
 {
-	static void Kill()
-	{
-		GameObject enemy = Find("OuterCollider").transform.parent.gameObject;
-		for (int i = 0; i < 10 && enemy.activeSelf; i++)
-		{
-			Run("key Slash down");
-			Frames(2);
-			Run("touch OuterCollider Gargoyle");
-			Run("key Slash up");
-			Frames(2);
-		}
-		Assert.False(enemy.activeSelf, "the enemy dies");
-	}
-
 	static string Texture(string name) { return Find(name).GetComponent<Renderer>().material.mainTexture.name; }
 
 	[Fact]

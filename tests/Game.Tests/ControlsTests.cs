@@ -7,15 +7,6 @@ public class ControlsTests : GameTest
 {
 	static Vector3 Velocity { get { return Pc.GetComponent<Rigidbody>().velocity; } }
 
-	/// <summary>Holds a button for a few frames and lets go, as a finger tap does.</summary>
-	static void Tap(string button)
-	{
-		Run("hold \"" + button + "\"");
-		Frames(2);
-		Run("release \"" + button + "\"");
-		Frames(2);
-	}
-
 	[Fact]
 	public void JumpGlideDodgeAndBlockFromTheButtonsAndKeys()
 	{

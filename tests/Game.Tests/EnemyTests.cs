@@ -4,14 +4,6 @@ using Xunit;
 /// <summary>Job 5: ground enemies fight and die. Job 6: mages, demons and gargoyle statues.</summary>
 public class EnemyTests : GameTest
 {
-	static void Tap(string button)
-	{
-		Run("hold \"" + button + "\"");
-		Frames(2);
-		Run("release \"" + button + "\"");
-		Frames(2);
-	}
-
 	/// <summary>Spawner.Spawn has no caller in the game, so the test calls it, a little ahead of the player.</summary>
 	static void Spawn(int index, int type, float ahead)
 	{

@@ -75,6 +75,30 @@ public abstract class GameTest : IDisposable
 		Assert.True(Pc.enabled, "the intro hands control to the player");
 	}
 
+	/// <summary>Holds a button for a few frames and lets go, as a finger tap does.</summary>
+	protected static void Tap(string button)
+	{
+		Run("hold \"" + button + "\"");
+		Frames(2);
+		Run("release \"" + button + "\"");
+		Frames(2);
+	}
+
+	/// <summary>Slashes the first active enemy's hit box until the enemy dies.</summary>
+	protected static void Kill()
+	{
+		GameObject enemy = Find("OuterCollider").transform.parent.gameObject;
+		for (int i = 0; i < 10 && enemy.activeSelf; i++)
+		{
+			Run("key Slash down");
+			Frames(2);
+			Run("touch OuterCollider Gargoyle");
+			Run("key Slash up");
+			Frames(2);
+		}
+		Assert.False(enemy.activeSelf, "the enemy dies");
+	}
+
 	/// <summary>The scripts' own exceptions, which the engine logs and swallows.</summary>
 	protected static void NoScriptErrors()
 	{
