@@ -86,8 +86,9 @@ namespace UnityEngine
 			{
 				loading = false;
 			}
+			// Every object made by the load is in the list, children too, so each wakes its own scripts.
 			foreach (GameObject go in created.ToArray())
-				RefreshAll(go);
+				RefreshOwn(go);
 			created.Clear();
 			RunDestroys();
 		}
@@ -221,11 +222,16 @@ namespace UnityEngine
 
 		static void RefreshAll(GameObject go)
 		{
+			RefreshOwn(go);
+			foreach (Transform child in go.transform.Children())
+				RefreshAll(child.gameObject);
+		}
+
+		static void RefreshOwn(GameObject go)
+		{
 			if (!go) return;
 			foreach (Component c in go.components.ToArray())
 				if (c is MonoBehaviour mb) Refresh(mb);
-			foreach (Transform child in go.transform.Children())
-				RefreshAll(child.gameObject);
 		}
 
 		// ---- messages ----
