@@ -346,6 +346,7 @@ public class AchievementTracker : MonoBehaviour {
 		{
 			GooglePlayGames.PlayGamesPlatform.Instance.SignOut();
 		}
+		m_IsSignedIn=false;
 	}
 
     /// <summary>
@@ -361,6 +362,7 @@ public class AchievementTracker : MonoBehaviour {
 	/// </summary>
 	void OnSignInSuccessful(bool success)
 	{
+		m_IsSignedIn=success;
 		if (success)
 		{
         UnlockAchievement( ACHID.AAA_GAMER);

@@ -81,10 +81,10 @@ public class DemonAI : MonoBehaviour {
 		}catch(System.Exception e){
 			Debug.Log(e);
 		}
-		// Hides this object, then moves its root into the destroy pool and hides it too.
+		// Hides this object, then hides its root and moves it into the destroy pool.
 		gameObject.SetActive(false);
-		transform.root.parent=GRO.DestroyPool.transform;
 		transform.root.gameObject.SetActive(false);
+		transform.root.parent=GRO.DestroyPool.transform;
 	}
 	/// <summary>
 	/// Death by fire; this path has no blood splat and uses a new fire effect in place of the death
@@ -111,8 +111,8 @@ public class DemonAI : MonoBehaviour {
 		}
 		Camera.main.GetComponent<CameraScripts>().PlayAudio(DeathSound);
 		gameObject.SetActive(false);
-		transform.root.parent=GRO.DestroyPool.transform;
 		transform.root.gameObject.SetActive(false);
+		transform.root.parent=GRO.DestroyPool.transform;
 		
 	}
 	public void OnTriggerEnter(Collider other){

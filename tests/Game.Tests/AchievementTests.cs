@@ -17,9 +17,13 @@ public class AchievementTests : GameTest
 	}
 
 	[Fact]
-	public void TheSignInButtonSignsOutWhenSignedIn()
+	public void TheSignInButtonSignsOutThenBackInWithTheGamerAchievement()
 	{
 		Run("press GoogleSignIn");
 		Assert.False(Social.localUser.authenticated);
+		Assert.False(GRO.AT.m_IsSignedIn);
+		Run("press GoogleSignIn");
+		Assert.True(GRO.AT.m_IsSignedIn);
+		Assert.Equal(100, Social.Progress[ACHID.AAA_GAMER]);
 	}
 }

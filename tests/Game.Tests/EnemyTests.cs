@@ -78,6 +78,7 @@ public class EnemyTests : GameTest
 		Assert.NotNull(Find("DemonSoul"));
 		Assert.Null(Find("Statue"));
 		Assert.NotNull(Find("Debris(Clone)"));
+		FramesUntil(() => Find("DemonRoot(Clone)") != null); // the dead demon frees the spawner's slot
 		NoScriptErrors();
 	}
 }
