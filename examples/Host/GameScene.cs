@@ -612,6 +612,8 @@ public static class GameScene
 
 		GameObject plainBuilding = Building("Building", prefabs, gro, 40, pikeman);
 		GameObject archerBuilding = Building("ArcherBuilding", prefabs, gro, 30, archer);
+		GameObject knightBuilding = Building("KnightBuilding", prefabs, gro, 40, knight);
+		GameObject mageBuilding = Building("MageBuilding", prefabs, gro, 40, mage);
 		GameObject windowBuilding = Building("WindowBuilding", prefabs, gro, 30, null);
 		GameObject window = Obj("Window", windowBuilding);
 		window.AddComponent<BoxCollider>().isTrigger = true;
@@ -622,8 +624,8 @@ public static class GameScene
 		windowTrigger.windowParticlesC = Obj("GlassC", window).AddComponent<ParticleSystem>();
 		window.AddComponent<WindowBuildingCode>().GRO = gro;
 		window.AddComponent<AddPredator>().GRO = gro;
-		buildingList.firstTwoMinutes = ListOf(plainBuilding, archerBuilding);
-		buildingList.fiveToSevenMinutes = ListOf(windowBuilding, archerBuilding);
+		buildingList.firstTwoMinutes = ListOf(plainBuilding, archerBuilding, mageBuilding);
+		buildingList.fiveToSevenMinutes = ListOf(windowBuilding, archerBuilding, knightBuilding);
 		buildingList.BuildingObjects = buildingList.firstTwoMinutes;
 
 		GameObject start = Building("StartBuilding", level, gro, 40, null);
@@ -674,7 +676,7 @@ public static class GameScene
 		kills.outPos = Obj("KillOut", inGamePanel);
 		kills.outPos.transform.localPosition = new Vector3(1, 0, 0);
 		gro.KillCounter = kills;
-		gamePanel.KillTransform = killPanel.transform;
+		gamePanel.KillTransform = Obj("KillHint", inGamePanel).transform;
 
 		ScorePopinAdd popin = Obj("ScorePopin", inGamePanel).AddComponent<ScorePopinAdd>();
 		popin.ScoreLabel = Label("PopinLabel", popin.gameObject, false);
@@ -861,6 +863,7 @@ public static class GameScene
 		NewUpgradesAvailableScript nuas = upgradesNotice.AddComponent<NewUpgradesAvailableScript>();
 		nuas.SoundOne = Clip("upgrade1");
 		nuas.SoundTwo = Clip("upgrade2");
+		nuas.timerLeft = 0;
 		tally.NUAS = nuas;
 		GameObject banner = Obj("HighScoreBanner", gameOver, false);
 		FBHighScoreScripts bannerScript = banner.AddComponent<FBHighScoreScripts>();
@@ -1193,7 +1196,12 @@ public static class GameScene
 			guard.name = enemy.name;
 			guard.transform.SetParent(building.transform, false);
 			guard.transform.localPosition = new Vector3(width / 4, 11, 0);
+			// The mage rises to its hover point, so the point stands beside it under the building.
+			MageAI mage = guard.GetComponent<MageAI>();
+			if (mage != null) mage.upPositionTransform.SetParent(building.transform, true);
 		}
+		// Respawner puts a revived player 5 left of and 1 below the nearest spawn point: the roof's middle.
+		Obj("SpawnPoint", building, tag: "SpawnPoint").transform.localPosition = new Vector3(5, 11.8f, 0);
 		return building;
 	}
 
@@ -1326,6 +1334,9 @@ public static class GameScene
 	static GameObject Demon(GameObject parent, GlobalReferenceobject gro, GameObject fireDeath)
 	{
 		GameObject root = Obj("DemonRoot", parent);
+		CleanupScript cleanup = root.AddComponent<CleanupScript>();
+		cleanup.GRO = gro;
+		cleanup.isParent = true;
 		MageBallAnimation flight = root.AddComponent<MageBallAnimation>();
 		flight.isDemon = true;
 		flight.GRO = gro;

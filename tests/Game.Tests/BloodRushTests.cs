@@ -11,6 +11,7 @@ public class BloodRushTests : GameTest
 		StartRun();
 		for (int i = 0; i < 9; i++) Kill();
 		Assert.NotNull(Find("Counter9"));
+		Assert.Equal("9", Get<UILabel>("KillCount").text); // the kill streak shows past a score of 50
 		Assert.False(GRO.RageModeBehaviour.triggerRageNow, "nine kills are not enough");
 		Assert.Null(Find("RageBurst"));
 

@@ -10,7 +10,8 @@ public class DeathTests : GameTest
 		Frames(1);
 	}
 
-	static void AssertRevived()
+	/// <summary>The countdown, then the player back on the nearest roof with the run's distance kept.</summary>
+	static void AssertRevived(int distance)
 	{
 		Assert.Null(Find("RevivePanel"));
 		Assert.NotNull(Find("ReviveCountDown"));
@@ -18,6 +19,8 @@ public class DeathTests : GameTest
 		Frames(95); // the countdown tween finishes and sends Respawn
 		Assert.True(Psh.enabled);
 		Assert.Equal(120, Psh.Health);
+		Assert.Equal(5, Pc.transform.position.y, 1);
+		Assert.InRange(Psh.DistanceScore, distance - 30, distance + 30);
 		float x = Pc.transform.position.x;
 		Frames(30);
 		Assert.True(Pc.transform.position.x > x, "the run goes on");
@@ -28,6 +31,8 @@ public class DeathTests : GameTest
 	{
 		Info.Coins = 650;
 		StartRun();
+		Frames(300);
+		int distance = Psh.DistanceScore;
 		Die();
 		Assert.True(Get<DeathCinematic>("Gargoyle").enabled);
 		Assert.NotNull(Find("RevivePanel"));
@@ -39,7 +44,7 @@ public class DeathTests : GameTest
 		Run("press ContinueYes");
 		Assert.Equal(50, Info.Coins);
 		Assert.Contains("<Coins>50</Coins>", File.ReadAllText(PlayerInformation.SavePath));
-		AssertRevived();
+		AssertRevived(distance);
 		NoScriptErrors();
 	}
 
@@ -62,7 +67,7 @@ public class DeathTests : GameTest
 		StartRun();
 		Die();
 		Run("press ContinueFree");
-		AssertRevived();
+		AssertRevived(Psh.DistanceScore);
 		Die();
 		Assert.Null(Find("RevivePanel"));
 		Assert.NotNull(Find("GameOverPanel"));
@@ -96,6 +101,6 @@ public class DeathTests : GameTest
 		Die();
 		Run("press ContinueWatchAd");
 		Assert.Equal(1, UnityEngine.Advertisements.Advertisement.ShowCount);
-		AssertRevived();
+		AssertRevived(Psh.DistanceScore);
 	}
 }

@@ -4,15 +4,6 @@ using Xunit;
 /// <summary>Job 5: ground enemies fight and die. Job 6: mages, demons and gargoyle statues.</summary>
 public class EnemyTests : GameTest
 {
-	/// <summary>Spawner.Spawn has no caller in the game, so the test calls it, a little ahead of the player.</summary>
-	static void Spawn(int index, int type, float ahead)
-	{
-		Spawner spawner = Get<Spawner>("Spawner");
-		spawner.transform.position = Pc.transform.position + new Vector3(ahead, 0, 0);
-		spawner.Spawn(index, type);
-		Frames(1);
-	}
-
 	static void FramesUntil(System.Func<bool> done, int most = 600)
 	{
 		for (int i = 0; i < most && !done(); i++) Frames(1);
@@ -23,8 +14,8 @@ public class EnemyTests : GameTest
 	public void AnArcherShootsAndDiesToTwoSlashes()
 	{
 		StartRun();
-		Spawn(0, 1, 40);
-		Run("touch Archer(Clone)/Vision Gargoyle");
+		GameObject archer = Find("Archer"); // the first archer on its building ahead
+		Run("touch Archer/Vision Gargoyle");
 		FramesUntil(() => Find("ArrowProjectile(Clone)") != null);
 		Frames(5); // the arrow flies in
 		Run("touch ArrowProjectile(Clone)/Arrow Gargoyle");
@@ -32,14 +23,13 @@ public class EnemyTests : GameTest
 		Assert.Null(Find("ArrowProjectile(Clone)/Arrow"));
 
 		Tap("Slash Button");
-		Run("touch Archer(Clone)/OuterCollider Gargoyle");
-		Assert.Equal(25, Get<BaseAI>("Archer(Clone)").HealthLeft);
+		Run("touch Archer/OuterCollider Gargoyle");
+		Assert.Equal(25, archer.GetComponent<BaseAI>().HealthLeft);
 		Frames(10);
 		Tap("Slash Button");
-		Run("touch Archer(Clone)/OuterCollider Gargoyle");
+		Run("touch Archer/OuterCollider Gargoyle");
 		Frames(2);
-		Assert.Null(Find("Archer(Clone)"));
-		Assert.NotNull(GRO.DestroyPool.transform.Find("Archer(Clone)"));
+		Assert.False(archer.activeInHierarchy);
 		Assert.Equal(1, Psh.ArchersKilled);
 		Assert.NotNull(Find("Soul(Clone)"));
 		Assert.Equal(1, GRO.RageModeBehaviour.killsInARow);
@@ -54,18 +44,20 @@ public class EnemyTests : GameTest
 		Assert.Equal(50, Psh.DamageModifier);
 		Assert.Equal("orange10", PlayerAnimation.slashTextures[0].name);
 
-		Spawn(1, 1, 30);
-		Run("touch Mage(Clone)/AttackView Gargoyle");
+		GameObject mage = Find("Mage"); // the first mage on its building ahead
+		Run("touch Mage/AttackView Gargoyle");
 		FramesUntil(() => Find("GroundBall(Clone)") != null);
 		Run("touch GroundBall(Clone)/GroundHit Gargoyle");
 		Frames(1);
 		Assert.Equal("Frozen", PlayerAnimation.state);
 		while (Pc.FrozenLeft > 0) Tap("Slash Button");
 		Assert.Equal("Burst ShoulderCharge", PlayerAnimation.state);
-		Run("touch Mage(Clone)/MageHit Gargoyle");
+		Run("touch Mage/MageHit Gargoyle");
 		Frames(1);
-		Assert.Null(Find("Mage(Clone)"));
+		Assert.False(mage.activeInHierarchy);
 		Assert.Equal(1, Psh.SorcerersKilled);
+		Frames(1);
+		Assert.Equal(Psh.DistanceScore + 750, Psh.playerScore);
 
 		FramesUntil(() => Find("DemonRoot(Clone)") != null && PlayerAnimation.state == "Moving");
 		Run("hold \"Slash Button\"");
@@ -79,6 +71,22 @@ public class EnemyTests : GameTest
 		Assert.Null(Find("Statue"));
 		Assert.NotNull(Find("Debris(Clone)"));
 		FramesUntil(() => Find("DemonRoot(Clone)") != null); // the dead demon frees the spawner's slot
+		NoScriptErrors();
+	}
+
+	[Fact]
+	public void AFrozenPlayerSeesTheMageRiseToItsHoverPointAndCastFromTheAir()
+	{
+		StartRun();
+		GameObject mage = Find("Mage");
+		float ground = mage.transform.position.y;
+		Run("touch Mage/AttackView Gargoyle");
+		FramesUntil(() => Find("GroundBall(Clone)") != null);
+		Run("touch GroundBall(Clone)/GroundHit Gargoyle");
+		FramesUntil(() => Find("AirBall(Clone)") != null);
+		Assert.InRange(mage.transform.position.y - ground, 4.2f, 4.5f); // within 0.2 of the point 4.45 above where it stood
+		Run("touch AirBall(Clone) Gargoyle");
+		Assert.Equal(75, Psh.Health);
 		NoScriptErrors();
 	}
 }

@@ -84,15 +84,18 @@ public abstract class GameTest : IDisposable
 		Frames(2);
 	}
 
-	/// <summary>Slashes the first active enemy's hit box until the enemy dies.</summary>
-	protected static void Kill()
+	/// <summary>Slashes the first active ground enemy's hit box (of the named kind, if given) until
+	/// the enemy dies, running on until one is in the city.</summary>
+	protected static void Kill(string kind = null)
 	{
-		GameObject enemy = Find("OuterCollider").transform.parent.gameObject;
+		string hitBox = kind == null ? "OuterCollider" : kind + "/OuterCollider";
+		for (int i = 0; i < 600 && Find(hitBox) == null; i++) Frames(1);
+		GameObject enemy = Find(hitBox).transform.parent.gameObject;
 		for (int i = 0; i < 10 && enemy.activeSelf; i++)
 		{
 			Run("key Slash down");
 			Frames(2);
-			Run("touch OuterCollider Gargoyle");
+			Run("touch " + hitBox + " Gargoyle");
 			Run("key Slash up");
 			Frames(2);
 		}

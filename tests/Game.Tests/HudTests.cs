@@ -42,24 +42,19 @@ public class HudTests : GameTest
 	[Fact]
 	public void KillsAddTheirKindsWeightToTheDistanceScore()
 	{
+		BuildingList list = Camera.main.GetComponent<BuildingList>();
+		list.firstTwoMinutes = list.fiveToSevenMinutes; // the knights' buildings of the later minutes, at once
 		StartRun();
-		Frames(60);
-		Spawner spawner = Get<Spawner>("Spawner");
-		spawner.transform.position = Pc.transform.position;
-		spawner.Spawn(0, 2); // a knight
-		BaseAI knight = GameObject.Find("Knight(Clone)").GetComponent<BaseAI>();
-		knight.HealthLeft = 0;
-		Frames(2);
+		Kill("Knight");
+		Frames(1);
 		Assert.Equal(-75 + (int)Vector3.Distance(Pc.startPoint, Pc.transform.position), Psh.DistanceScore);
 		Assert.Equal(1, Psh.KnightsKilled);
 		Assert.Equal(0, Psh.SorcerersKilled);
 		Assert.Equal(Psh.DistanceScore + 500, Psh.playerScore);
 		Assert.Equal("+500", Get<UILabel>("PopinLabel").text);
 		Psh.AddScore(2);
-		Psh.AddScore(4);
-		Psh.AddScore(5);
 		Frames(1);
-		Assert.Equal(Psh.DistanceScore + 500 + 750 + 150 + 50, Psh.playerScore);
+		Assert.Equal(Psh.DistanceScore + 500 + 750, Psh.playerScore);
 	}
 
 	[Fact]

@@ -37,6 +37,9 @@ public class TallyTests : GameTest
 		Assert.Equal(Psh.PikemenKilled, Social.Progress[ACHID.PikemenAchievments[0]]); // the run's kills count towards the achievements
 		Assert.Equal(Psh.ArchersKilled, Social.Progress[ACHID.ArcherAchievments[0]]);
 		Assert.Null(Find("ReplayButton"));
+		Frames(15);
+		int counted;
+		Assert.True(int.TryParse(Get<UILabel>("TallyScore").text, out counted) && counted > 0, "with no upgrade to buy, the count-up starts at once");
 
 		Frames(600);
 		Assert.Equal(expected.ToString(), Get<UILabel>("TallyScore").text);
