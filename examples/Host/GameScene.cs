@@ -2,6 +2,7 @@
 // components and inspector values the scripts read. Art and sounds are blank placeholders.
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.Purchasing;
 
 public static class GameScene
 {
@@ -721,6 +722,13 @@ public static class GameScene
 		GameObject watchAd = Button("WatchAdButton", merchant);
 		Button("CloseMerchant", merchant).AddComponent<popuppanelclose>();
 		Obj("WatchAdImage", merchant);
+		foreach (string pack in new[] { "Small", "Medium", "Large", "Massive" })
+		{
+			IAPButton packButton = Button(pack + "CoinPackButton", merchant).AddComponent<IAPButton>();
+			packButton.productId = pack.ToLowerInvariant() + "_coin_pack";
+			packButton.onPurchaseComplete = billing.OnPurchaseComplete;
+			packButton.onPurchaseFailed = billing.OnPurchaseFailure;
+		}
 		GameObject merchantBack = Obj("MerchantPanel_UI", uiRoot);
 		gro.merchantPanelMain = merchant;
 		gro.merchantPanelBack = merchantBack;

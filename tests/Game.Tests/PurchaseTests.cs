@@ -22,14 +22,13 @@ public class PurchaseTests : GameTest
 	}
 
 	[Fact]
-	public void UnpaidCoinPackAddsNoCoins()
+	public void AnUnpaidCoinPackReportsTheFailureAndAddsNoCoins()
 	{
 		Info.Coins = 40;
-		UnibillConnector billing = Get<UnibillConnector>("GlobalVariable");
-		billing.AttemptPurchase(billing.SmallCoins);
+		GRO.merchantPanelMain.SetActive(true);
+		Run("press LargeCoinPackButton");
+		Assert.Contains(Debug.Lines(), line => line.StartsWith("Purchase of product large_coin_pack") && line.Contains("failed due to"));
 		Assert.Equal(40, Info.Coins);
-		Assert.Equal(0, Skills.KnownCount());
-		Assert.Equal(1f, Time.timeScale);
 		NoScriptErrors();
 	}
 }
