@@ -40,7 +40,7 @@ namespace UnityEngine
 		{
 			public MonoBehaviour owner;
 			public string method;
-			public float due, repeat;
+			public float due;
 		}
 
 		internal static List<GameObject> Objects() { return objects; }
@@ -320,19 +320,14 @@ namespace UnityEngine
 
 		// ---- Invoke ----
 
-		internal static void AddInvoke(MonoBehaviour owner, string method, float delay, float repeat)
+		internal static void AddInvoke(MonoBehaviour owner, string method, float delay)
 		{
-			invokes.Add(new Invocation { owner = owner, method = method, due = Time.time + delay, repeat = repeat });
+			invokes.Add(new Invocation { owner = owner, method = method, due = Time.time + delay });
 		}
 
-		internal static void CancelInvokes(MonoBehaviour owner, string method)
+		internal static void CancelInvokes(MonoBehaviour owner)
 		{
-			invokes.RemoveAll(i => i.owner == owner && (method == null || i.method == method));
-		}
-
-		internal static bool IsInvoking(MonoBehaviour owner, string method)
-		{
-			return invokes.Exists(i => i.owner == owner && i.method == method);
+			invokes.RemoveAll(i => i.owner == owner);
 		}
 
 		static void RunInvokes()
@@ -341,8 +336,7 @@ namespace UnityEngine
 			{
 				if (!inv.owner) { invokes.Remove(inv); continue; }
 				if (Time.time < inv.due) continue;
-				if (inv.repeat > 0) inv.due += inv.repeat;
-				else invokes.Remove(inv);
+				invokes.Remove(inv);
 				CallReturning(inv.owner, inv.method);
 			}
 		}
@@ -424,17 +418,6 @@ namespace UnityEngine
 			coroutines.RemoveAll(c => c.done);
 		}
 
-		internal static void StopCoroutine(Coroutine co)
-		{
-			if (co != null) co.done = true;
-		}
-
-		internal static void StopCoroutine(MonoBehaviour owner, IEnumerator routine)
-		{
-			foreach (Coroutine co in coroutines)
-				if (co.owner == owner && co.root == routine) co.done = true;
-		}
-
 		internal static void StopCoroutines(MonoBehaviour owner)
 		{
 			foreach (Coroutine co in coroutines)
@@ -488,7 +471,7 @@ namespace UnityEngine
 				}
 				if (mb.awoken) Call(mb, "OnDestroy");
 				StopCoroutines(mb);
-				CancelInvokes(mb, null);
+				CancelInvokes(mb);
 			}
 			c.OnDetached();
 			c.destroyed = true;
@@ -594,7 +577,6 @@ namespace UnityEngine
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal readonly MonoBehaviour owner;
-		internal readonly IEnumerator root;
 		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		internal object waiting;
 		internal float resumeAt;
@@ -604,7 +586,6 @@ namespace UnityEngine
 		internal Coroutine(MonoBehaviour owner, IEnumerator routine)
 		{
 			this.owner = owner;
-			root = routine;
 			stack.Push(routine);
 		}
 	}
