@@ -29,7 +29,7 @@ namespace UnityEngine
 		static readonly List<GameObject> created = new List<GameObject>();
 		static readonly List<Invocation> invokes = new List<Invocation>();
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
-		static readonly List<KeyValuePair<Object, float>> destroyQueue = new List<KeyValuePair<Object, float>>();
+		static readonly List<Object> destroyQueue = new List<Object>();
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 		static readonly List<AsyncOperation> pendingLoads = new List<AsyncOperation>();
 		static bool loading;
@@ -73,7 +73,7 @@ namespace UnityEngine
 		{
 			foreach (GameObject go in new List<GameObject>(objects))
 				if (go && go.transform.parent == null && !go.keepOnLoad) DestroyNow(go);
-			destroyQueue.RemoveAll(entry => !entry.Key);
+			destroyQueue.RemoveAll(obj => !obj);
 			LoadedLevel = index;
 			Time.timeSinceLevelLoad = 0;
 			created.Clear();
@@ -426,18 +426,17 @@ namespace UnityEngine
 
 		// ---- destroy ----
 
-		internal static void QueueDestroy(Object obj, float delay)
+		internal static void QueueDestroy(Object obj)
 		{
-			if (obj) destroyQueue.Add(new KeyValuePair<Object, float>(obj, Time.time + delay));
+			if (obj) destroyQueue.Add(obj);
 		}
 
 		static void RunDestroys()
 		{
-			foreach (KeyValuePair<Object, float> entry in destroyQueue.ToArray())
+			foreach (Object obj in destroyQueue.ToArray())
 			{
-				if (entry.Value > Time.time) continue;
-				destroyQueue.Remove(entry);
-				DestroyNow(entry.Key);
+				destroyQueue.Remove(obj);
+				DestroyNow(obj);
 			}
 		}
 
