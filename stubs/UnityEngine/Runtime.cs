@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's runtime services: Time, Input, Screen, Debug, Application, scene
-// loading, Resources, WWW (no network) and Analytics. Values come from the host through Engine.
+// loading, Resources, WWW (no network) and the Analytics namespace. Values come from the host through Engine.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -42,55 +42,39 @@ namespace UnityEngine
 
 	public enum KeyCode { None, Escape, Menu }
 
-	/// <summary>Keys, buttons and axes as the host set them; "down" holds for the frame after a press.</summary>
+	/// <summary>Keys and buttons as the host set them; "down" holds for the frame after a press.</summary>
 	public static class Input
 	{
 		static readonly HashSet<string> held = new HashSet<string>();
 		static readonly HashSet<string> pressedNow = new HashSet<string>();
-		static readonly HashSet<string> releasedNow = new HashSet<string>();
 		static readonly HashSet<string> pressedNext = new HashSet<string>();
-		static readonly HashSet<string> releasedNext = new HashSet<string>();
-		static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 
 		/// <summary>Not a Unity API: the host sets a key (KeyCode name) or button as held or released.</summary>
 		public static void SetHeld(string name, bool down)
 		{
 			if (down && held.Add(name)) pressedNext.Add(name);
-			if (!down && held.Remove(name)) releasedNext.Add(name);
+			if (!down) held.Remove(name);
 		}
-		/// <summary>Not a Unity API: the host sets an axis.</summary>
-		public static void SetAxis(string name, float value) { axes[name] = value; }
 
 		internal static void BeginFrame()
 		{
 			pressedNow.Clear();
-			releasedNow.Clear();
 			pressedNow.UnionWith(pressedNext);
-			releasedNow.UnionWith(releasedNext);
 			pressedNext.Clear();
-			releasedNext.Clear();
 		}
 		internal static void EndFrame()
 		{
 			pressedNow.Clear();
-			releasedNow.Clear();
 		}
 		internal static void Reset()
 		{
 			held.Clear();
 			pressedNext.Clear();
-			releasedNext.Clear();
-			axes.Clear();
 			EndFrame();
 		}
 
-		public static bool GetKey(KeyCode key) { return held.Contains(key.ToString()); }
 		public static bool GetKeyDown(KeyCode key) { return pressedNow.Contains(key.ToString()); }
-		public static bool GetKeyUp(KeyCode key) { return releasedNow.Contains(key.ToString()); }
 		public static bool GetButton(string name) { return held.Contains(name); }
-		public static bool GetButtonDown(string name) { return pressedNow.Contains(name); }
-		public static bool GetButtonUp(string name) { return releasedNow.Contains(name); }
-		public static float GetAxis(string name) { return axes.TryGetValue(name, out float v) ? v : (held.Contains(name) ? 1f : 0f); }
 	}
 
 	public static class Screen
@@ -101,37 +85,19 @@ namespace UnityEngine
 
 	public static class Debug
 	{
-		static readonly List<string> lines = new List<string>();
-
 		/// <summary>Not a Unity API: the host or a test may silence the standard output copy.</summary>
 		public static bool Quiet;
 		public static bool isDebugBuild { get { return false; } }
 
-		/// <summary>Not a Unity API: the last log lines, for the host and tests.</summary>
-		public static string[] Lines()
-		{
-			lock (lines) return lines.ToArray();
-		}
-		public static void ClearLines()
-		{
-			lock (lines) lines.Clear();
-		}
-
 		static void Write(string level, object message)
 		{
 			string line = level + (message == null ? "Null" : message.ToString());
-			lock (lines)
-			{
-				lines.Add(line);
-				if (lines.Count > 5000) lines.RemoveRange(0, 1000);
-			}
 			if (!Quiet) Console.WriteLine(line);
 		}
 
 		public static void Log(object message) { Write("", message); }
 		public static void LogWarning(object message) { Write("Warning: ", message); }
 		public static void LogError(object message) { Write("Error: ", message); }
-		public static void LogException(Exception exception) { Write("Error: ", exception); }
 	}
 
 	public static class Application
@@ -150,12 +116,10 @@ namespace UnityEngine
 		public static bool isEditor { get { return false; } }
 		public static int targetFrameRate { get; set; }
 		public static int loadedLevel { get { return Engine.LoadedLevel; } }
-		public static string loadedLevelName { get { return Engine.SceneNames[Engine.LoadedLevel]; } }
 		/// <summary>Not a Unity API: the last address OpenURL was asked to open.</summary>
 		public static string LastOpenedURL { get; private set; }
 
 		public static void LoadLevel(int index) { Engine.RequestLoad(index); }
-		public static void LoadLevel(string name) { Engine.RequestLoad(Engine.SceneIndex(name)); }
 		public static AsyncOperation LoadLevelAsync(int index) { return Engine.RequestLoad(index); }
 		public static void Quit()
 		{
@@ -231,29 +195,20 @@ namespace UnityEngine.SceneManagement
 	public struct Scene
 	{
 		public string name { get; internal set; }
-		public int buildIndex { get; internal set; }
 	}
 
 	public static class SceneManager
 	{
 		public static Scene GetActiveScene()
 		{
-			return new Scene { name = Engine.SceneNames[Engine.LoadedLevel], buildIndex = Engine.LoadedLevel };
+			return new Scene { name = Engine.SceneNames[Engine.LoadedLevel] };
 		}
 		public static void LoadScene(string sceneName) { Engine.RequestLoad(Engine.SceneIndex(sceneName)); }
-		public static void LoadScene(int sceneBuildIndex) { Engine.RequestLoad(sceneBuildIndex); }
 	}
 }
 
 namespace UnityEngine.Analytics
 {
-	public static class Analytics
-	{
-		/// <summary>Not a Unity API: the events recorded, for tests.</summary>
-		public static readonly List<string> Recorded = new List<string>();
-		public static void CustomEvent(string eventName, IDictionary<string, object> eventData)
-		{
-			Recorded.Add(eventName);
-		}
-	}
+	/// <summary>The Analytics namespace is imported by some scripts; none of its types are used.</summary>
+	internal static class Unused { }
 }
