@@ -137,10 +137,9 @@ namespace UnityEngine
 			StartPass();
 			Phase("Update");
 			RunInvokes();
-			ResumeCoroutines(false);
+			ResumeCoroutines();
 			Phase("LateUpdate");
 			Render();
-			ResumeCoroutines(true);
 			RunDestroys();
 			Input.EndFrame();
 		}
@@ -396,24 +395,23 @@ namespace UnityEngine
 			}
 		}
 
-		static bool Ready(Coroutine co, bool endOfFrame)
+		static bool Ready(Coroutine co)
 		{
 			object wait = co.waiting;
-			if (wait is WaitForEndOfFrame) return endOfFrame;
-			if (endOfFrame || co.steppedFrame == Time.frameCount) return false;
+			if (co.steppedFrame == Time.frameCount) return false;
 			if (wait is WaitForSeconds) return Time.time >= co.resumeAt;
 			if (wait is Coroutine other) return other.done;
 			if (wait is AsyncOperation op) return op.isDone;
 			return true;
 		}
 
-		static void ResumeCoroutines(bool endOfFrame)
+		static void ResumeCoroutines()
 		{
 			foreach (Coroutine co in coroutines.ToArray())
 			{
 				if (co.done) continue;
 				if (!co.owner || !co.owner.gameObject.activeInHierarchy) { co.done = true; continue; }
-				if (Ready(co, endOfFrame)) Advance(co);
+				if (Ready(co)) Advance(co);
 			}
 			coroutines.RemoveAll(c => c.done);
 		}
@@ -595,15 +593,12 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
-
 	public class AsyncOperation : YieldInstruction
 	{
 		internal readonly int level;
 		internal AsyncOperation(int level) { this.level = level; }
 		public bool isDone { get; private set; }
 		public float progress { get; private set; }
-		public bool allowSceneActivation = true;
 		internal void Finish()
 		{
 			progress = 1f;
