@@ -45,11 +45,11 @@ namespace UnityEngine
 	public static class AudioListener
 	{
 		public static bool pause { get; set; }
-		public static float volume { get; set; } = 1f;
 	}
 }
 
 namespace UnityEngine.Audio
 {
-	public class AudioMixer : Object { }
+	/// <summary>The Audio namespace is imported by some scripts; none of its types are used.</summary>
+	internal static class Unused { }
 }

@@ -79,7 +79,6 @@ namespace UnityEngine
 				ownMaterial = true;
 			}
 		}
-		public Material[] materials { get { return new[] { material }; } set { material = value[0]; } }
 		public bool isVisible { get { return true; } }
 		/// <summary>A unit quad scaled by the transform.</summary>
 		public Bounds bounds { get { return new Bounds(transform.position, transform.lossyScale); } }
