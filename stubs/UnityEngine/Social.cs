@@ -1,5 +1,5 @@
 // Stand-in for the engine's Social API: signs in one local player at once and records the
-// achievement progress and scores reported while signed in, for tests to read back.
+// achievement progress reported while signed in, for tests to read back.
 using System;
 using System.Collections.Generic;
 
@@ -27,7 +27,6 @@ namespace UnityEngine
         static readonly LocalUser user = new LocalUser();
         static readonly Dictionary<string, double> progress = new Dictionary<string, double>();
         static readonly Dictionary<string, int> progressCount = new Dictionary<string, int>();
-        static readonly List<(string board, long score)> scores = new List<(string board, long score)>();
 
         public static LocalUser localUser
         {
@@ -46,11 +45,6 @@ namespace UnityEngine
             get { return progressCount; }
         }
 
-        public static IReadOnlyList<(string board, long score)> Scores
-        {
-            get { return scores; }
-        }
-
         // Fails (callback false, nothing recorded) while signed out.
         public static void ReportProgress(string achievementID, double progress, Action<bool> callback)
         {
@@ -67,10 +61,6 @@ namespace UnityEngine
 
         public static void ReportScore(long score, string board, Action<bool> callback)
         {
-            if (user.authenticated)
-            {
-                scores.Add((board, score));
-            }
             Debug.Log("Social: score " + score + " on " + board + (user.authenticated ? "" : " (signed out)"));
             callback(user.authenticated);
         }
@@ -91,7 +81,6 @@ namespace UnityEngine
             SignOut();
             progress.Clear();
             progressCount.Clear();
-            scores.Clear();
         }
 
         internal static void SignOut()
