@@ -1,5 +1,5 @@
 // Stand-in for NGUI's tweens (UITweener, TweenPosition, TweenScale, TweenAlpha, TweenColor): while enabled,
-// tweenFactor runs 0..1 over duration seconds after delay, applying from/to; the tween then disables itself.
+// its factor runs 0..1 over duration seconds after delay, applying from/to; the tween then disables itself.
 using UnityEngine;
 
 public abstract class UITweener : MonoBehaviour
@@ -14,8 +14,6 @@ public abstract class UITweener : MonoBehaviour
     bool mStarted;
     float mWait;
     float mFactor;
-
-    public float tweenFactor { get { return mFactor; } }
 
     public void Reset()
     {

@@ -28,7 +28,6 @@ public class UIImageButton : MonoBehaviour
     public UISprite target;
     public string normalSprite;
     public string hoverSprite;
-    public string pressedSprite;
     public string disabledSprite;
 
     public bool isEnabled

@@ -10,14 +10,12 @@ namespace Unibill
     public enum PurchaseType
     {
         Consumable,
-        NonConsumable,
-        Subscription
+        NonConsumable
     }
 
     public enum UnibillState
     {
         SUCCESS,
-        SUCCESS_WITH_ERRORS,
         CRITICAL_ERROR
     }
 
