@@ -1132,7 +1132,7 @@ public static class GameScene
 		InvBaseItem.Slot[] slots = { InvBaseItem.Slot.Weapon, InvBaseItem.Slot.Shield, InvBaseItem.Slot.Body };
 		string[] itemNames = { "Sword", "Shield", "Armor" };
 		for (int i = 0; i < 3; i++)
-			database.items.Add(new InvBaseItem { id16 = i, name = itemNames[i], slot = slots[i], attachment = Obj(itemNames[i] + "Model", prefabs) });
+			database.items.Add(new InvBaseItem { name = itemNames[i], slot = slots[i], attachment = Obj(itemNames[i] + "Model", prefabs) });
 		GameObject character = Obj("Character", demo);
 		InvEquipment equipment = character.AddComponent<InvEquipment>();
 		character.AddComponent<EquipItems>().itemIDs = new[] { 0, 1 };

@@ -1,5 +1,6 @@
 // Stand-in for NGUI's inventory example (UIItemSlot, UIItemStorage, InvEquipment, InvBaseItem, InvGameItem,
-// InvDatabase): items, storage and equipment kept in memory; slots show the item's name.
+// InvDatabase): items, storage and equipment kept in memory; slots show the name of the item's base item.
+// An item's ID is its index in the enabled databases' lists, as EquipItems and EquipRandomItem number them.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -23,7 +24,7 @@ public abstract class UIItemSlot : MonoBehaviour
     protected void Update()
     {
         InvGameItem item = observedItem;
-        if (label != null) label.text = item != null ? item.name : "";
+        if (label != null) label.text = item != null ? item.baseItem.name : "";
         if (icon != null) icon.enabled = item != null;
     }
 }
@@ -48,7 +49,7 @@ public class UIItemStorage : MonoBehaviour
 
 public class InvEquipment : MonoBehaviour
 {
-    InvGameItem[] mItems = new InvGameItem[8];
+    InvGameItem[] mItems = new InvGameItem[System.Enum.GetValues(typeof(InvBaseItem.Slot)).Length];
 
     public InvGameItem Equip(InvGameItem item)
     {
@@ -83,62 +84,39 @@ public class InvEquipment : MonoBehaviour
 
 public class InvBaseItem
 {
+    // The slots the scripts and the scene name; None is an unset slot.
     public enum Slot
     {
         None,
         Weapon,
         Shield,
         Body,
-        Shoulders,
-        Bracers,
-        Boots,
-        Trinket,
     }
 
-    public int id16;
     public string name;
     public Slot slot;
-    public int minItemLevel = 1;
-    public int maxItemLevel = 50;
+    public int minItemLevel;
+    public int maxItemLevel;
     public GameObject attachment;
-
-    public int id { get { return id16; } }
 }
 
 public class InvGameItem
 {
-    public enum Quality
-    {
-        Broken,
-        Cursed,
-        Damaged,
-        Worn,
-        Sturdy,
-        Polished,
-        Improved,
-        Crafted,
-        Superior,
-        Enchanted,
-        Epic,
-        Legendary,
-    }
+    // The callers draw a quality from 0 to 11 and cast it; the values have no names here.
+    public enum Quality { }
 
-    public Quality quality = Quality.Sturdy;
-    public int itemLevel = 1;
+    public Quality quality;
+    public int itemLevel;
 
     InvBaseItem mBaseItem;
 
+    // The callers pass the item's ID too; nothing here reads it.
     public InvGameItem(int id, InvBaseItem baseItem)
     {
-        baseItemID = id;
         mBaseItem = baseItem;
     }
 
-    public int baseItemID { get; private set; }
-
     public InvBaseItem baseItem { get { return mBaseItem; } }
-
-    public string name { get { return mBaseItem != null ? quality + " " + mBaseItem.name : null; } }
 }
 
 public class InvDatabase : MonoBehaviour
@@ -160,14 +138,14 @@ public class InvDatabase : MonoBehaviour
         mList.Remove(this);
     }
 
+    // The item at index id of the enabled databases' lists, taken one after another.
     public static InvBaseItem FindByID(int id)
     {
+        if (id < 0) return null;
         foreach (InvDatabase db in mList)
         {
-            foreach (InvBaseItem item in db.items)
-            {
-                if (item.id16 == id) return item;
-            }
+            if (id < db.items.Count) return db.items[id];
+            id -= db.items.Count;
         }
         return null;
     }

@@ -10,8 +10,8 @@ public class EquipmentTests : GameTest
 	public void StartingItemsAreWornAndMoveToStorageByClicks()
 	{
 		Frames(2);
-		Assert.EndsWith("Sword", SlotText("WeaponSlot"));
-		Assert.EndsWith("Shield", SlotText("ShieldSlot"));
+		Assert.Equal("Sword", SlotText("WeaponSlot"));
+		Assert.Equal("Shield", SlotText("ShieldSlot"));
 		Assert.Equal("", SlotText("BodySlot"));
 		Assert.Equal("SwordModel(Clone)", Find("WeaponPoint").transform.GetChild(0).name);
 		Assert.Equal(1, Attached("ShieldPoint"));
@@ -20,12 +20,12 @@ public class EquipmentTests : GameTest
 		Run("press StorageSlot");
 		Frames(1);
 		Assert.Equal("", SlotText("WeaponSlot"));
-		Assert.EndsWith("Sword", SlotText("StorageSlot"));
+		Assert.Equal("Sword", SlotText("StorageSlot"));
 		Assert.Equal(0, Attached("WeaponPoint"));
 
 		for (int i = 0; i < 30 && Attached("BodyPoint") == 0; i++) Run("press EquipRandom");
 		Frames(1);
-		Assert.EndsWith("Armor", SlotText("BodySlot"));
+		Assert.Equal("Armor", SlotText("BodySlot"));
 		Assert.Equal("ArmorModel(Clone)", Find("BodyPoint").transform.GetChild(0).name);
 		NoScriptErrors();
 	}
