@@ -85,13 +85,30 @@ namespace UnityEngine
 
 	public static class Debug
 	{
+		static readonly List<string> lines = new List<string>();
+
 		/// <summary>Not a Unity API: the host or a test may silence the standard output copy.</summary>
 		public static bool Quiet;
 		public static bool isDebugBuild { get { return false; } }
 
+		/// <summary>Not a Unity API: the last log lines, for tests.</summary>
+		public static string[] Lines()
+		{
+			lock (lines) return lines.ToArray();
+		}
+		public static void ClearLines()
+		{
+			lock (lines) lines.Clear();
+		}
+
 		static void Write(string level, object message)
 		{
 			string line = level + (message == null ? "Null" : message.ToString());
+			lock (lines)
+			{
+				lines.Add(line);
+				if (lines.Count > 5000) lines.RemoveRange(0, 1000);
+			}
 			if (!Quiet) Console.WriteLine(line);
 		}
 

@@ -23,6 +23,7 @@ public abstract class GameTest : IDisposable
 		DataFolder = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
 		Environment.SetEnvironmentVariable("GAME_DATA_PATH", DataFolder);
 		UnityEngine.Debug.Quiet = true;
+		UnityEngine.Debug.ClearLines();
 		Engine.Reset();
 		Advertisement.Reset();
 		EasyAmazonAdsManager.Reset();
