@@ -21,15 +21,9 @@ namespace UnityEngine.Purchasing
         public ProductDefinition definition { get; private set; }
     }
 
+    // The one reason the purchase button stand-in gives: there is no store here.
     public enum PurchaseFailureReason
     {
-        PurchasingUnavailable,
-        ExistingPurchasePending,
-        ProductUnavailable,
-        SignatureInvalid,
-        UserCancelled,
-        PaymentDeclined,
-        DuplicateTransaction,
-        Unknown
+        PurchasingUnavailable
     }
 }
