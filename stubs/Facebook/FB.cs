@@ -1,7 +1,11 @@
 // Stand-in for the Facebook SDK (Facebook.Unity): signs in one local player and answers the Graph
-// calls the game makes from what this process posted. Callbacks are answered at once; no network.
+// calls the game makes from the scores posted, which are kept per player id with the player's first
+// name in facebook-scores.json under Application.persistentDataPath. Callbacks are answered at once;
+// no network.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Text.Json;
 using UnityEngine;
 
 namespace Facebook.Unity
@@ -11,8 +15,7 @@ namespace Facebook.Unity
     public enum HttpMethod
     {
         GET,
-        POST,
-        DELETE
+        POST
     }
 
     public interface IResult
@@ -39,12 +42,28 @@ namespace Facebook.Unity
         public Texture2D Texture { get; set; }
     }
 
+    internal class PostedScore
+    {
+        public string first_name { get; set; }
+        public long score { get; set; }
+    }
+
     public static class FB
     {
         static string userId;
         static string userName;
-        // Name and last posted score per user id.
-        static readonly Dictionary<string, (string name, long score)> scores = new Dictionary<string, (string name, long score)>();
+
+        static string ScoresPath
+        {
+            get { return Path.Combine(Application.persistentDataPath, "facebook-scores.json"); }
+        }
+
+        // First name and last posted score per user id.
+        static Dictionary<string, PostedScore> LoadScores()
+        {
+            if (!File.Exists(ScoresPath)) return new Dictionary<string, PostedScore>();
+            return JsonSerializer.Deserialize<Dictionary<string, PostedScore>>(File.ReadAllText(ScoresPath));
+        }
 
         public static bool IsLoggedIn { get; private set; }
 
@@ -83,18 +102,19 @@ namespace Facebook.Unity
             }
             else if (path == "me/scores" && method == HttpMethod.POST)
             {
-                scores[userId] = (userName, long.Parse(formData["score"]));
+                Dictionary<string, PostedScore> scores = LoadScores();
+                scores[userId] = new PostedScore { first_name = userName, score = long.Parse(formData["score"]) };
+                File.WriteAllText(ScoresPath, JsonSerializer.Serialize(scores));
                 result.ResultDictionary["success"] = true;
             }
             else if (path == "app/scores" && method == HttpMethod.GET)
             {
                 List<object> data = new List<object>();
-                foreach (KeyValuePair<string, (string name, long score)> row in scores)
+                foreach (KeyValuePair<string, PostedScore> row in LoadScores())
                 {
                     Dictionary<string, object> user = new Dictionary<string, object>();
                     user["id"] = row.Key;
-                    user["name"] = row.Value.name;
-                    user["first_name"] = row.Value.name;
+                    user["first_name"] = row.Value.first_name;
                     Dictionary<string, object> entry = new Dictionary<string, object>();
                     entry["score"] = row.Value.score;
                     entry["user"] = user;
@@ -110,13 +130,12 @@ namespace Facebook.Unity
             callback(result);
         }
 
-        // For tests: logs out and forgets the posted scores.
+        // For tests: logs out, as a new start of the game does.
         public static void Reset()
         {
             IsLoggedIn = false;
             userId = null;
             userName = null;
-            scores.Clear();
         }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Facebook.Unity;
 using UnityEngine;
@@ -30,6 +31,38 @@ public class FacebookTests : GameTest
 		Assert.False(FB.IsLoggedIn);
 		Assert.NotNull(Find("FacebookLoggedOut"));
 		Assert.Null(Find("FacebookLoggedIn"));
+		NoScriptErrors();
+	}
+
+	[Fact]
+	public void ASecondPlayersStartShowsBothOnTheBoardOrderedByScore()
+	{
+		Run("press FacebookButton");
+		Book.PostScore(4200);
+		Environment.SetEnvironmentVariable("FB_USER_ID", "2");
+		Environment.SetEnvironmentVariable("FB_USER_NAME", "Second");
+		try
+		{
+			FB.Reset(); // a new start of the game, as another player
+			Engine.Reset();
+			GameScene.Install();
+			Load(GameScene.Game);
+			Run("press FacebookButton");
+			Book.PostScore(5000);
+			Run("press LeaderboardButton");
+		}
+		finally
+		{
+			Environment.SetEnvironmentVariable("FB_USER_ID", null);
+			Environment.SetEnvironmentVariable("FB_USER_NAME", null);
+		}
+		// The board runs from the lowest score up, the places counting down to first.
+		Assert.Equal("Player", Row(0, "Name"));
+		Assert.Equal("4200", Row(0, "Points"));
+		Assert.Equal("2", Row(0, "Place"));
+		Assert.Equal("Second", Row(1, "Name"));
+		Assert.Equal("5000", Row(1, "Points"));
+		Assert.Equal("1", Row(1, "Place"));
 		NoScriptErrors();
 	}
 
