@@ -25,6 +25,7 @@ public abstract class GameTest : IDisposable
 		UnityEngine.Debug.Quiet = true;
 		UnityEngine.Debug.ClearLines();
 		Engine.Reset();
+		UnityEngine.Random.seed = 0; // the same city whatever ran before
 		Advertisement.Reset();
 		EasyAmazonAdsManager.Reset();
 		Unibiller.Reset();
