@@ -22,10 +22,9 @@ public class CityTests : GameTest
 		Assert.DoesNotContain(buildings, b => b.transform.position.x + 50 < PlayerX);
 		Assert.True(Camera.main.orthographicSize > 14, "the camera zooms out near the gaps");
 		GameObject first = Find("DemonRoot(Clone)");
-		for (int i = 0; i < 1200 && first.activeSelf; i++) Frames(1);
+		FramesUntil(() => !first.activeSelf, 1200);
 		Assert.Same(GRO.DestroyPool.transform, first.transform.parent); // a demon that flies past is retired
-		for (int i = 0; i < 600 && Find("DemonRoot(Clone)") == null; i++) Frames(1);
-		Assert.NotNull(Find("DemonRoot(Clone)"));
+		FramesUntil(() => Find("DemonRoot(Clone)") != null);
 		NoScriptErrors();
 	}
 

@@ -4,12 +4,6 @@ using Xunit;
 /// <summary>Job 5: ground enemies fight and die. Job 6: mages, demons and gargoyle statues.</summary>
 public class EnemyTests : GameTest
 {
-	static void FramesUntil(System.Func<bool> done, int most = 600)
-	{
-		for (int i = 0; i < most && !done(); i++) Frames(1);
-		Assert.True(done());
-	}
-
 	[Fact]
 	public void AnArcherShootsAndDiesToTwoSlashes()
 	{

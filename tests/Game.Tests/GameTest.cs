@@ -55,6 +55,13 @@ public abstract class GameTest : IDisposable
 
 	protected static string Run(string command) { return Commands.Run(command); }
 	protected static void Frames(int count) { Engine.RunFrames(count); }
+
+	/// <summary>Runs frames until done holds, at most the given number.</summary>
+	protected static void FramesUntil(Func<bool> done, int most = 600)
+	{
+		for (int i = 0; i < most && !done(); i++) Frames(1);
+		Assert.True(done());
+	}
 	protected static GameObject Find(string name) { return GameObject.Find(name); }
 	protected static T Get<T>(string name) where T : Component { return GameObject.Find(name).GetComponent<T>(); }
 
@@ -90,7 +97,7 @@ public abstract class GameTest : IDisposable
 	protected static void Kill(string kind = null)
 	{
 		string hitBox = kind == null ? "OuterCollider" : kind + "/OuterCollider";
-		for (int i = 0; i < 600 && Find(hitBox) == null; i++) Frames(1);
+		FramesUntil(() => Find(hitBox) != null);
 		GameObject enemy = Find(hitBox).transform.parent.gameObject;
 		for (int i = 0; i < 10 && enemy.activeSelf; i++)
 		{
