@@ -1,8 +1,9 @@
 // Not a Unity API: the stand-in's runtime that the host drives in place of the engine. It keeps the
 // scene's objects, loads scenes through the host's builder, runs frames at a fixed step (destroys and
 // a scene load asked for between frames, Start, FixedUpdate, Update, Invoke, coroutines, LateUpdate,
-// end-of-frame destroys), delivers messages by name and copies objects for Instantiate. No physics,
-// drawing or sound output.
+// end-of-frame destroys), delivers messages by name and copies objects for Instantiate. A contact the
+// host reports first runs the Start of every script not yet started, as the engine's order has it.
+// No physics, drawing or sound output.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -308,12 +309,14 @@ namespace UnityEngine
 		/// <summary>The host's part of the physics: other's collider enters, stays in or leaves receiver's trigger.</summary>
 		public static void Trigger(GameObject receiver, string message, GameObject other)
 		{
+			StartPass();
 			receiver.SendMessage(message, other.GetComponent<Collider>(), SendMessageOptions.DontRequireReceiver);
 		}
 
 		/// <summary>The host's part of the physics: receiver's body touches other's collider.</summary>
 		public static void Collide(GameObject receiver, string message, GameObject other)
 		{
+			StartPass();
 			receiver.SendMessage(message, new Collision(other.GetComponent<Collider>()), SendMessageOptions.DontRequireReceiver);
 		}
 
