@@ -54,9 +54,8 @@ public class AchievementTracker : MonoBehaviour {
 		
 		if (UseIOGameCenter)
 		{
-			// Login is only reached when hasLoaded is already true, so the assignment inside
-			// leaves it unchanged.
-			if (GameCenterHelper.hasLoaded)
+			// Signs in once, on the first launch that finds Game Center not yet loaded.
+			if (!GameCenterHelper.hasLoaded)
 			{
             	GameCenterHelper.hasLoaded = true;
             	Login();
@@ -183,8 +182,8 @@ public class AchievementTracker : MonoBehaviour {
 			#endregion
 		}
 		
-		// Game Center ids are fixed names here, not taken from the ids array; each tier gets its
-		// matching entry from the progress table.
+		// Game Center ids are fixed names here, not taken from the ids array (BloodRush alone
+		// reports its own ids); each tier gets its matching entry from the progress table.
 		if (UseIOGameCenter)
 		{
 			if (ids == ACHID.PikemenAchievments)
@@ -202,13 +201,11 @@ public class AchievementTracker : MonoBehaviour {
 				GameCenterHelper.ReportAchievement("grp.ShieldSplatter",ACHID.CreatureKills[2]);
 				GameCenterHelper.ReportAchievement("grp.RippedFromDeath",ACHID.CreatureKills[3]);
 			}
-			// BloodRush uses the same ids and values as the Demon group below.
 			if (ids == ACHID.BloodRushAchievements)
 			{
-				GameCenterHelper.ReportAchievement("grp.ADemonsTale",ACHID.CreatureKills[0]);
-				GameCenterHelper.ReportAchievement("grp.MidnightVictim",ACHID.CreatureKills[1]);
-				GameCenterHelper.ReportAchievement("grp.SkeweredStench",ACHID.CreatureKills[2]);
-				GameCenterHelper.ReportAchievement("grp.FlappyBirdSucks",ACHID.CreatureKills[3]);
+				GameCenterHelper.ReportAchievement(ids[0],ACHID.Bloodrushfloats[0]);
+				GameCenterHelper.ReportAchievement(ids[1],ACHID.Bloodrushfloats[1]);
+				GameCenterHelper.ReportAchievement(ids[2],ACHID.Bloodrushfloats[2]);
 			}
 			if (ids == ACHID.ArcherAchievments)
 			{
@@ -456,7 +453,7 @@ public static class ACHID
 		public static float[] HeartAchievementsfloat = new float[3]{0.04f,0.013333334f,0.005f};
 		public static string[] SoulAchievements = new string[3]{"GPG_ACHIEVEMENT_ID_31","GPG_ACHIEVEMENT_ID_32","GPG_ACHIEVEMENT_ID_33"};
 		public static float[] SoulAchievementsfloat = new float[4]{0.0002f,0.0005f,0.0002f,0.00006666667f};
-		public static string[] BloodRushAchievements = new string[5]{"GPG_ACHIEVEMENT_ID_34","GPG_ACHIEVEMENT_ID_35","GPG_ACHIEVEMENT_ID_36","GPG_ACHIEVEMENT_ID_38","GPG_ACHIEVEMENT_ID_37"};
+		public static string[] BloodRushAchievements = new string[3]{"GPG_ACHIEVEMENT_ID_34","GPG_ACHIEVEMENT_ID_35","GPG_ACHIEVEMENT_ID_36"};
 		public static float[] Bloodrushfloats = new float[3]{0.05f,0.02f,0.01f};
 		
 		public static string[] DistanceAchievements = new string[3]{"GPG_ACHIEVEMENT_ID_38","GPG_ACHIEVEMENT_ID_39","GPG_ACHIEVEMENT_ID_40"};

@@ -26,4 +26,28 @@ public class AchievementTests : GameTest
 		Assert.True(GRO.AT.m_IsSignedIn);
 		Assert.Equal(100, Social.Progress[ACHID.AAA_GAMER]);
 	}
+
+	[Fact]
+	public void TheBloodRushGroupReportsOnlyItsOwnThreeTiersOnEachService()
+	{
+		GRO.AT.UseIOGameCenter = true;
+		GRO.AT.IncrementAchievement(ACHID.BloodRushAchievements);
+		Assert.Equal(1, Social.Progress[ACHID.BloodRushAchievements[2]]);
+		Assert.False(Social.Progress.ContainsKey(ACHID.DistanceAchievements[0]));
+		Assert.Contains(Debug.Lines(), line => line.StartsWith("GameCenter: achievement " + ACHID.BloodRushAchievements[0] + " "));
+		Assert.DoesNotContain(Debug.Lines(), line => line.Contains("grp.ADemonsTale"));
+	}
+
+	[Fact]
+	public void AGameCenterTrackerSignsInWhenItWakesOnTheFirstLaunch()
+	{
+		GameObject holder = new GameObject("GameCenterTracker");
+		holder.SetActive(false);
+		AchievementTracker tracker = holder.AddComponent<AchievementTracker>();
+		tracker.UseGooglePlayServices = false;
+		tracker.UseIOGameCenter = true;
+		holder.SetActive(true);
+		Assert.True(GameCenterHelper.hasLoaded);
+		Assert.Contains("GameCenter: achievement " + ACHID.AAA_GAMER + " = 100", Debug.Lines());
+	}
 }
