@@ -82,12 +82,12 @@ public class AdManager : MonoBehaviour {
                 Debug.LogError("Merchant Panel Ad Button missing reference.");
             }
         }
-        if (adButtonTweenPos == null)
+        if (adButtonTweenPos == null && GameObject.Find("WatchAd_GameOverPanel") != null)
         {
             adButtonTweenPos = GameObject.Find("WatchAd_GameOverPanel").GetComponent<TweenPosition>();
             adButtonTweenPos.enabled = false;
         }
-        if(adButtonGameOver == null)
+        if(adButtonGameOver == null && GameObject.Find("WatchAd_GameOverPanel") != null)
         {
             adButtonGameOver = GameObject.Find("WatchAd_GameOverPanel");
             adButtonGameOver.SetActive(false);
@@ -100,11 +100,11 @@ public class AdManager : MonoBehaviour {
         {
             rewardPanel = GameObject.Find("GoldRewardPanel");
         }
-        if(uiPlaySound == null)
+        if(uiPlaySound == null && rewardPanel != null)
         {
             uiPlaySound = GameObject.Find("GoldRewardPanel").GetComponent<UIPlaySoundSimple>();
         }
-        if(tweenPos[0] == null)
+        if(tweenPos[0] == null && rewardPanel != null)
         {
             tweenPos = GameObject.Find("GoldRewardPanel").GetComponents<TweenPosition>();
             tweenPos[0].enabled = false;
@@ -139,6 +139,11 @@ public class AdManager : MonoBehaviour {
 
     void ButtonStateControl()
     {
+        // A scene without the watch-ad button has nothing to show or hide.
+        if(adButton == null)
+        {
+            return;
+        }
         if(allowAd == false)
         {
             adButton.SetActive(false);

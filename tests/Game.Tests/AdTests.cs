@@ -44,4 +44,13 @@ public class AdTests : GameTest
 		}
 		NoScriptErrors();
 	}
+
+	[Fact]
+	public void TheKeptAdManagerRunsQuietlyInASceneWithoutItsButtons()
+	{
+		Load(GameScene.Credits);
+		Frames(5);
+		Assert.NotNull(AdManager._adManager);
+		NoScriptErrors();
+	}
 }
