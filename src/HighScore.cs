@@ -73,6 +73,8 @@ public class HighScoreConnector : MonoBehaviour
                 if (DebugInfo)
                     Debug.Log("Query Was Successful");
                 IEnumerable<ParseObject> QueryResults = r.Result;
+                // A refresh replaces the list rather than appending to it.
+                HighScoreList.Clear();
                 foreach (var item in QueryResults)
                 {
                     ProfileHighScore tmpPHS = new ProfileHighScore((string)item["Name"], GetIntegerValue((System.Int64)item["Score"]));
@@ -97,9 +99,10 @@ public class HighScoreConnector : MonoBehaviour
         gameScore["Score"] = Score;
         gameScore.SaveAsync(CTS.Token).ContinueWith(r =>
         {
-            if (r.IsCompleted && DebugInfo)
+            if (r.IsCompleted)
             {
-                Debug.Log("Posting Success, Re Polling High Scores");
+                if (DebugInfo)
+                    Debug.Log("Posting Success, Re Polling High Scores");
                 RefreshLeaderBoard();
             }
             if (r.IsFaulted && DebugInfo)

@@ -20,13 +20,12 @@ public class HighScoreTableTests : GameTest
 		HighScoreConnector table = Get<HighScoreConnector>("HighScores");
 		string rows = Path.Combine(DataFolder, "parse-GameScore.json");
 		table.PostHighScore("Ann", 300);
-		WaitFor(() => File.Exists(rows));
+		WaitFor(() => table.HighScoreList.Count == 1); // a post refreshes the list
 		table.PostHighScore("Bob", 900);
-		WaitFor(() => File.ReadAllText(rows).Contains("Bob"));
-		table.HighScoreList.Clear();
+		WaitFor(() => table.HighScoreList.Count == 2 && table.HighScoreList[0].Name == "Bob");
 		Run("press RefreshScores");
-		WaitFor(() => table.HighScoreList.Count == 2);
-		Assert.Equal(new[] { "Bob", "Ann" }, table.HighScoreList.ConvertAll(p => p.Name));
+		Thread.Sleep(200);
+		Assert.Equal(new[] { "Bob", "Ann" }, table.HighScoreList.ConvertAll(p => p.Name)); // replaced, not appended
 		Assert.Equal(new[] { 900, 300 }, table.HighScoreList.ConvertAll(p => p.Score));
 
 		table.HighScoreList.Clear();
