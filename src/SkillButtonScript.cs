@@ -75,7 +75,7 @@ public class SkillButtonScript : MonoBehaviour {
 			
             GetComponent<UIImageButton>().normalSprite = normalSprite;
 
-            gameObject.transform.GetChild(0).GetComponent<UISprite>().spriteName = GetComponent<UIImageButton>().disabledSprite;
+            gameObject.transform.GetChild(0).GetComponent<UISprite>().spriteName = normalSprite;
             GetComponent<UIImageButton>().target.color = new Color(1, 1, 1, 1);
         }
     }

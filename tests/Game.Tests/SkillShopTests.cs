@@ -18,6 +18,9 @@ public class SkillShopTests : GameTest
 		Run("press BuySkill");
 		Assert.Equal(70, Skills.SoulsAcquired);
 		Assert.True(Skills.wingBlock.knows);
+		Assert.Equal("skill1_known", Get<UISprite>("Skill1/Icon").spriteName);
+		Assert.Equal("skill2", Get<UISprite>("Skill2/Icon").spriteName); // 70 souls still buy it
+		Assert.Equal("skill4_locked", Get<UISprite>("Skill4/Icon").spriteName);
 		Assert.NotNull(Find("UpgradedNotice"));
 		NoScriptErrors();
 		Load(GameScene.Game);
