@@ -75,10 +75,9 @@ public class DeathTally : MonoBehaviour {
 				if(pauseTimer > TimerBetweenCounts)
 				{
 					ActionTimer += Time.deltaTime;
-					// ActionTimer is never reset, so after the first tick one kill drains every
-					// frame.
 					if (ActionTimer > countDownRate)
 					{
+						ActionTimer = 0;
 						// An emptied category moves on and restarts the pause, so each category
 						// waits TimerBetweenCounts first.
 						if(totalKillCounts[CurrentAction] <= 0)
@@ -112,6 +111,7 @@ public class DeathTally : MonoBehaviour {
 					ActionTimer += Time.deltaTime;
 					if (ActionTimer > countDownRate)
 					{
+						ActionTimer = 0;
 						if(totalKillCounts[CurrentAction] <= 0)
 						{
 							playCountdownSetFinishedSound();
@@ -253,9 +253,8 @@ public class DeathTally : MonoBehaviour {
 							}
 							else
 							{
-								// Here the final steps add one point each rather than the category
-								// multiplier, unlike Update.
-								score++;
+								// As in Update, the final steps add the category multiplier.
+								score += TallyMultipliers[CurrentAction];
 								totalKillCounts[CurrentAction] -= 1;
 							}
 						}

@@ -57,4 +57,19 @@ public class TallyTests : GameTest
 		Assert.NotNull(Find("ConsumablePanel")); // a replay with credits skips the menu
 		Assert.Null(Find("StartButton"));
 	}
+
+	[Fact]
+	public void SkippingScoresTheLastStepsWithTheirMultiplierAsTheCountUpDoes()
+	{
+		StartRun();
+		Psh.Health = 0;
+		Frames(1);
+		Run("press ContinueNo");
+		DeathTally tally = Object.FindObjectOfType<DeathTally>();
+		tally.totalKillCounts[5] = 7;
+		tally.TallyMultipliers[5] = 2;
+		Frames(1);
+		Run("press SkipTally");
+		Assert.Equal(14, tally.score);
+	}
 }
