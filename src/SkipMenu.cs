@@ -17,10 +17,9 @@ public class SkipMenu : MonoBehaviour
             if (go.GetComponent<GlobalHolder>().MainMenu != null && go.GetComponent<GlobalHolder>().Consumables != null)
             {
                 go.GetComponent<GlobalHolder>().SkipMenu = true;
+                // Removed only once the flag is set; until then it retries each late update.
+                destroy = true;
             }
-            // Any object tagged GLOBAL triggers destruction, even if the menu flag could not be
-            // set yet.
-            destroy = true;
         }
         if (destroy)
         {

@@ -1,3 +1,4 @@
+using UnityEngine;
 using Xunit;
 
 public class StartTests : GameTest
@@ -17,5 +18,20 @@ public class StartTests : GameTest
 		Frames(30);
 		Assert.True(Pc.transform.position.x > x, "the player runs forward");
 		NoScriptErrors();
+	}
+
+	[Fact]
+	public void TheSkipObjectWaitsForTheMenuToBeSetBeforeSkippingIt()
+	{
+		GameObject menu = GH.MainMenu;
+		GH.MainMenu = null;
+		new GameObject("Skipper").AddComponent<SkipMenu>();
+		Frames(1);
+		Assert.NotNull(Find("Skipper"));
+		GH.MainMenu = menu;
+		Frames(2);
+		Assert.Null(Find("Skipper"));
+		Assert.Null(Find("StartButton"));
+		Assert.NotNull(Find("ConsumablePanel"));
 	}
 }
