@@ -59,9 +59,8 @@ public class SlideButton : MonoBehaviour
         switch (currentState)
         {
             case SlideState.GoingLeft:
-                // Screen.width / 500 is integer division, so speed is whole pixels per frame and
-                // is 0 on screens narrower than 500.
-                x = x - Screen.width / 500;
+                // A five-hundredth of the screen width per frame.
+                x = x - Screen.width / 500f;
 
 
 
@@ -76,7 +75,7 @@ public class SlideButton : MonoBehaviour
                 break;
             case SlideState.GoingRight:
 
-                x = x + Screen.width / 500;
+                x = x + Screen.width / 500f;
                 if (x > maxRight)
                 {
                     x = maxRight;

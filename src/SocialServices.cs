@@ -17,8 +17,7 @@ public class SocialServicesAchievementData
 {
     public string _iD;
     /// <summary>
-    /// Not serialized; it is set only through AmountRequiredToUnlock, so it stays 0 after
-    /// deserialization.
+    /// Not serialized; PercentageToIncrement works it out from _amountRequired instead.
     /// </summary>
     float percentageToIncrement;
     public int _amountRequired = 1;  // per 100%
@@ -53,7 +52,7 @@ public class SocialServicesAchievementData
     {
         get
         {
-            return percentageToIncrement;
+            return 1.0f / ((float)_amountRequired);
         }
     }
 }
