@@ -43,12 +43,10 @@ public class HighScoreDisplayScript : MonoBehaviour
 
         // Indexes from the end of the sorted list: with 5 entries, position 0 maps to index 4 and
         // position 4 to index 0.
-        if (gbc.TopHighSchore.Count >= position)
+        if (gbc.TopHighSchore.Count > position)
         {
             try
             {
-                // position equal to Count gives index -1; the catch below swallows that and leaves
-                // the slot unfilled.
                 po = allUsers[gbc.TopHighSchore.Count - position - 1];
                 if (po.Tex == null)
                 {
@@ -64,7 +62,7 @@ public class HighScoreDisplayScript : MonoBehaviour
             }
             catch (Exception e)
             {
-
+                Debug.Log(e);
             }
         }
         else

@@ -16,10 +16,11 @@ public class LoadGameAsync : MonoBehaviour {
     {
         try
         {
-            // Any exception, such as a null entry, ends the loop and is ignored. Objects after it
-            // stay active.
+            // Null or destroyed entries are passed over, so the objects after them are still
+            // disabled.
             foreach (GameObject obj in thingsToDisable)
-                obj.SetActive(false);
+                if (obj != null)
+                    obj.SetActive(false);
         }
         catch(System.Exception)
         {

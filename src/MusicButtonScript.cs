@@ -93,6 +93,8 @@ public class MusicButtonScript : MonoBehaviour
         {
             Debug.LogError(e);
             m = new MusicSetting();
+            // The read stream is closed first so the save can replace the file.
+            stream.Dispose();
             SaveSetting();
         }
         stream.Dispose();

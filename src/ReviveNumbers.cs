@@ -51,8 +51,8 @@ public class ReviveNumbers : MonoBehaviour {
             }
             if (amount <= 0)
             {
-                // Moves this object, not the numeral, when the shake ends.
-                transform.position = Position.transform.position;
+                // The numeral settles back on Position when the shake ends.
+                currentGameObject.transform.position = Position.transform.position;
             }
         }
     }

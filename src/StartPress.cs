@@ -53,9 +53,10 @@ public class StartPress : MonoBehaviour {
             // Stats are saved first; if saving throws, the game does not start and no sound plays.
             GRO.GH.playerInfo.SavePlayerStats();
 
-            FinishSuccessful();
-
+            // Played before FinishSuccessful deactivates this button's hierarchy.
             GetComponent<AudioSource>().PlayOneShot(StartbuttonClip);
+
+            FinishSuccessful();
         }
         catch (Exception e)
         {

@@ -10,5 +10,7 @@ public class forceshift : MonoBehaviour
     {
         lusi1.slideIn = true;
         lusi2.slideIn = true;
+        if (lusi3 != null)
+            lusi3.slideIn = true;
     }
 }

@@ -9,6 +9,7 @@ public class mutemusic : MonoBehaviour
 
     public float fadeSpeed = 5.0f;
     private float time;
+    private bool fadingOut; // the timer restarts when the fade changes direction
 
     private void Update()
     {
@@ -25,12 +26,22 @@ public class mutemusic : MonoBehaviour
 
     public void MusicMuteOn()
     {
+        if (!fadingOut)
+        {
+            time = 0;
+            fadingOut = true;
+        }
         GetComponent<AudioSource>().volume = Mathf.Lerp(1.0f, 0.0f, time);
         time += Time.deltaTime/fadeSpeed;
     }
 
     public void MusicMuteOff()
     {
+        if (fadingOut)
+        {
+            time = 0;
+            fadingOut = false;
+        }
         GetComponent<AudioSource>().volume = Mathf.Lerp(0.0f, 1.0f, time);
         time += Time.deltaTime/fadeSpeed;
     }
