@@ -16,9 +16,8 @@ class MageBall : MonoBehaviour {
 	    }
 	    else {
 	        if(!rotated){
-	            // With a Lerp factor of 0.1 applied once, the air shot turns only a tenth of the
-	            // way toward the player.
-	            transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(GameObject.FindGameObjectWithTag("BASH").transform.position - transform.position), 0.1f);       
+	            // A Lerp factor of 1 turns the air shot all the way toward the player at once.
+	            transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(GameObject.FindGameObjectWithTag("BASH").transform.position - transform.position), 1f);       
 	            rotated = true;
 
 	        }

@@ -11,10 +11,10 @@ public class PixelBloodEmitter : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        // Counts frames, not time, so blood spawns every third frame and the rate depends on the
-        // frame rate.
+        // Counts frames, not time, so while emitBlood is on blood spawns every third frame and the
+        // rate depends on the frame rate.
         timer++;
-        if (timer > 2)
+        if (emitBlood && timer > 2)
         {
             timer = 0;
             GameObject bl = Instantiate(bloodObject) as GameObject;

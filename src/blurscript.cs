@@ -34,7 +34,7 @@ public class blurscript : MonoBehaviour {
 		// The later checks override the earlier ones, so green wins over blue, and blue over
 		// orange.
 		if (gh.playerInfo.playerSkills.orangeAttack.knows == true) {
-			newCol = new Color(255,132,0);
+			newCol = new Color(1,132/255f,0);
 		}
 		if (gh.playerInfo.playerSkills.blueAttack.knows == true) {
 			newCol = new Color(0,0,255);

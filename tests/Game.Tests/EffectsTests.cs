@@ -25,6 +25,30 @@ public class EffectsTests : GameTest
 	}
 
 	[Fact]
+	public void TheOrangeAttackTintsTheBlurTrailOrange()
+	{
+		Skills.orangeAttack.knows = true;
+		StartRun();
+		Frames(5);
+		Color tint = Get<Renderer>("Blur1").material.color;
+		Assert.Equal(1f, tint.r);
+		Assert.Equal(132 / 255f, tint.g, 3);
+		Assert.Equal(0f, tint.b);
+	}
+
+	[Fact]
+	public void AFallenHeadSpraysBloodOnlyWhileItsEmitterIsOn()
+	{
+		StartRun();
+		Kill();
+		Frames(10);
+		Assert.Null(Find("PixelBlood(Clone)"));
+		Get<PixelBloodEmitter>("Head").emitBlood = true; // as the head's animation turns it on
+		Frames(3);
+		Assert.NotNull(Find("PixelBlood(Clone)"));
+	}
+
+	[Fact]
 	public void DeathTurnsThePictureGreyAndAReviveClearsIt()
 	{
 		StartRun();

@@ -79,6 +79,9 @@ public class EnemyTests : GameTest
 		Run("touch GroundBall(Clone)/GroundHit Gargoyle");
 		FramesUntil(() => Find("AirBall(Clone)") != null);
 		Assert.InRange(mage.transform.position.y - ground, 4.2f, 4.5f); // within 0.2 of the point 4.45 above where it stood
+		Transform ball = Find("AirBall(Clone)").transform;
+		Frames(1);
+		Assert.True(Vector3.Dot(ball.forward, (Pc.transform.position - ball.position).normalized) > 0.99f, "the air shot flies at the player");
 		Run("touch AirBall(Clone) Gargoyle");
 		Assert.Equal(75, Psh.Health);
 		NoScriptErrors();
