@@ -163,9 +163,9 @@ public class AnimatedTexture : MonoBehaviour {
 			
 				HandleExitAnimation();
 			
-				// The footstep plays on every fixed step that the walk shows frame index 3, not
-				// once per frame change.
-				if (animationAt == 3 && state == "Moving") {
+				// The footstep plays once per footfall: on the step the walk reaches frame index 3,
+				// when the frame timer has just restarted.
+				if (animationAt == 3 && state == "Moving" && timerAt == 0) {
 					GRO.cs.PlayAudio (FootstepSound);
 					if (rgb.IsInRageMode) {
 							GRO.CamShake.Shake ();

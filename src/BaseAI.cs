@@ -114,7 +114,7 @@ public class BaseAI : MonoBehaviour {
     {
         
     }
-    void OnTriggerLeave(Collider other)
+    void OnTriggerExit(Collider other)
     {
         if(other.tag == "BASH")
         {

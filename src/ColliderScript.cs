@@ -93,8 +93,8 @@ public class ColliderScript : MonoBehaviour
 					if (transform.root.GetComponent<Rigidbody>()!=null)
 					{
 					
-					// Knocks the enemy's root body back along its negative right axis.
-					transform.root.GetComponent<Rigidbody>().AddRelativeForce(transform.right*-200000);
+					// Knocks the enemy's root body back along this hit box's negative right axis.
+					transform.root.GetComponent<Rigidbody>().AddForce(transform.right*-200000);
 					}
 				}
 			}
@@ -104,9 +104,9 @@ public class ColliderScript : MonoBehaviour
 	void OnTriggerStay (Collider other)
 	{
 		// Repeats the enter logic while overlapping, so hits land even when the player was already
-		// inside; skipped once the player is dead. Unlike enter, "Slash Swoop" also kills
-		// instantly here.
-		if (other.tag=="BASH" && GRO.psh.Health>0)
+		// inside; skipped once the player or the enemy is dead, so a kill heals and counts once.
+		// Unlike enter, "Slash Swoop" also kills instantly here.
+		if (other.tag=="BASH" && GRO.psh.Health>0 && linkedAI.HealthLeft>0)
 		{
 			
 			if (GRO.RageModeBehaviour.IsInRageMode || GRO.PlayerAnimatedTexture.state=="Slash Stomp" || GRO.PlayerAnimatedTexture.state=="Burst ShoulderCharge" || GRO.PlayerAnimatedTexture.state=="Burst Uppercut" || GRO.PlayerAnimatedTexture.state=="Slash Swoop")

@@ -101,8 +101,9 @@ public class DeathCinematic : MonoBehaviour
 		if (beginTimer>endTimer)
 		{
 			beginTimer=endTimer;
-			// Disabling this script also stops the death animation.
-			this.enabled=false;
+			// The script stops once the fade is done and the death animation has ended.
+			if (state == "DeathEnd")
+				this.enabled=false;
 		}
 		// Grayscale range rises from 0 to 0.5.
 		Camera.main.GetComponent<GrayscaleEffect>().range=beginTimer/endTimer/2f;
@@ -124,16 +125,19 @@ public class DeathCinematic : MonoBehaviour
 					currentTextures=StageOne;
 					break;
 				case "DeathTwo":
-					// Resetting each frame holds DeathTwo to DeathFour on their first frame.
-					animationAt=0;
+					// The frame index restarts only on entering DeathTwo to DeathFour.
+					if (currentTextures!=StageTwo)
+						animationAt=0;
 					currentTextures=StageTwo;
 					break;
 				case "DeathThree":
-					animationAt=0;
+					if (currentTextures!=StageThree)
+						animationAt=0;
 					currentTextures=StageThree;
 					break;
 				case "DeathFour":
-					animationAt=0;
+					if (currentTextures!=this.StageFour)
+						animationAt=0;
 					currentTextures=this.StageFour;
 					break;				
 				case "DeathEnd":

@@ -183,6 +183,8 @@ public class DemonAI : MonoBehaviour {
 		}else{
 			FrameAt=0;
 			HandleExit();
+			currentTexture=currentTexts[FrameAt];
+			GetComponent<MeshRenderer>().material.mainTexture=currentTexture;
 		}
 	}
 	/// <summary>

@@ -337,8 +337,6 @@ public class EnemyAnimated : MonoBehaviour
 
 
                     }
-                    //render texture on gpu
-                    Mr.material.mainTexture = currentTexture;
                     // Clamps the index so a state switch to a shorter list cannot read past its
                     // end; an empty list still throws and is caught below.
                     if (animationAt > currentTextures.Count - 1)
@@ -350,6 +348,8 @@ public class EnemyAnimated : MonoBehaviour
                         animationAt = 0;
                     }
                     currentTexture = currentTextures[animationAt];
+                    //render texture on gpu
+                    Mr.material.mainTexture = currentTexture;
                 }
             }
         }

@@ -6,7 +6,7 @@ public class ForwardDetection : MonoBehaviour {
 	float x;
 	// Use this for initialization
 	void Start () {
-	
+		beforeVector3 = transform.position;
 	}
 	
 	// Update is called once per frame
@@ -14,8 +14,7 @@ public class ForwardDetection : MonoBehaviour {
 	{
 		
 		
-		// x is the distance moved since last frame; the first frame measures from the origin
-		// because beforeVector3 starts at zero.
+		// x is the distance moved since last frame; Start records the starting position.
 		x=transform.position.x - beforeVector3.x;
 		// Scrolls the tagged building background by distance travelled; a tag lookup runs every
 		// frame.

@@ -23,8 +23,7 @@ public class HeartPickupBehaviour : MonoBehaviour
 			if (isCoin==false)
 			{
 				Camera.main.GetComponent<CameraScripts>().PlayAudio(PickupSound);
-				// Hearts always give 20 health; HealthValue is not read.
-				GRO.psh.Health+=20;
+				GRO.psh.Health+=HealthValue;
 				GRO.AT.IncrementAchievement(ACHID.HeartAchievements,1);
 				// Reparenting into the destroy pool is how the pickup is removed.
 				transform.parent=GRO.DestroyPool.transform;

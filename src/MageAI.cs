@@ -147,7 +147,7 @@ public class MageAI : BaseAI {
 		        if(!CantWalkFurther){
 		            // Local forward is negative here; the z-mirrored scale makes it point toward
 		            // the player.
-		            transform.Translate(Vector3.forward * -1);
+		            transform.Translate(Vector3.forward * -1 * Time.deltaTime);
 		        }
 		        if(canAttack){
 		            Attack = canAttack;

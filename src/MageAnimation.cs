@@ -153,7 +153,7 @@ void Update () {
 
 	}
 	} catch (Exception e){
-
+		Debug.Log(e);
 	}
 
 }

@@ -982,7 +982,7 @@ public class PlayerControls : MonoBehaviour
 		}
 		else
 		{
-			GetComponent<Renderer>().material.mainTexture = DeathOneTex;
+			GetComponent<Renderer>().material.mainTexture = DeathTwoTex;
 		}
 	}
 	void OnCollisionStay(Collision col)
@@ -998,7 +998,7 @@ public class PlayerControls : MonoBehaviour
 					isDown = true;
 				}
 			}
-            if(col.transform.name == "Pikeman" || col.transform.name.Contains("Archer") || col.transform.name.Contains("Knight") )
+            if(col.transform.name.Contains("Pikeman") || col.transform.name.Contains("Archer") || col.transform.name.Contains("Knight") )
             {
                 if(AirSlash > 0)
                 AirSlash = 0;

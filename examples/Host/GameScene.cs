@@ -269,6 +269,7 @@ public static class GameScene
 		pc.DoubleJumpSound = Clip("doublejump");
 		pc.DamageSound = Clip("damage");
 		pc.DeathOneTex = Tex("deathOne");
+		pc.DeathTwoTex = Tex("deathTwo");
 		gro.pc = pc;
 
 		ParticleHolder holder = Disabled(player.AddComponent<ParticleHolder>());
@@ -523,6 +524,7 @@ public static class GameScene
 		heart.AddComponent<BoxCollider>().isTrigger = true;
 		HeartPickupBehaviour heartPickup = heart.AddComponent<HeartPickupBehaviour>();
 		heartPickup.GRO = gro;
+		heartPickup.HealthValue = 20;
 		heartPickup.PickupSound = Clip("heart");
 		GameObject coin = Obj("Coin", prefabs);
 		coin.AddComponent<Rigidbody>();
