@@ -87,7 +87,7 @@ public class AdManager : MonoBehaviour {
             adButtonTweenPos = GameObject.Find("WatchAd_GameOverPanel").GetComponent<TweenPosition>();
             adButtonTweenPos.enabled = false;
         }
-        if(adButtonGameOver == null && GameObject.Find("WatchAd_GameOverPanel") != null)
+        if(adButtonGameOver == null && adButtonTweenPos != null)
         {
             adButtonGameOver = GameObject.Find("WatchAd_GameOverPanel");
             adButtonGameOver.SetActive(false);
