@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using System.IO;
 using System.Threading;
 using Xunit;
 
@@ -18,7 +17,6 @@ public class HighScoreTableTests : GameTest
 	public void PostedScoresListHighestFirstOnRefreshAndNotAfterCancel()
 	{
 		HighScoreConnector table = Get<HighScoreConnector>("HighScores");
-		string rows = Path.Combine(DataFolder, "parse-GameScore.json");
 		table.PostHighScore("Ann", 300);
 		WaitFor(() => table.HighScoreList.Count == 1); // a post refreshes the list
 		table.PostHighScore("Bob", 900);
