@@ -1233,7 +1233,11 @@ public static class GameScene
 		ai.HeadBit = Obj("Head", root, false);
 		ai.HeadBit.AddComponent<AudioSource>();
 		ai.HeadBit.AddComponent<DeadSound>().DieAudio = Clip("die");
-		if (pixelBlood != null) ai.HeadBit.AddComponent<PixelBloodEmitter>().bloodObject = pixelBlood;
+		if (pixelBlood != null)
+		{
+			ai.HeadBit.AddComponent<PixelBloodEmitter>().bloodObject = pixelBlood;
+			ai.HeadBit.AddComponent<HeadBleedAnimation>();
+		}
 		ai.LeftArmBit = Obj("LeftArm", root, false);
 		ai.RightArmBit = Obj("RightArm", root, false);
 		ai.LeftLegBit = Obj("LeftLeg", root, false);
@@ -1372,5 +1376,16 @@ public static class GameScene
 		soulPickup.SpeedOfMovement = 2;
 		demon.Soul = soul;
 		return root;
+	}
+}
+
+/// <summary>The part of a thrown head's animation that keys its blood on: on the first frame the head is out,
+/// after the emitter's Start, it turns emitBlood on once and stops.</summary>
+public class HeadBleedAnimation : MonoBehaviour
+{
+	void Update()
+	{
+		GetComponent<PixelBloodEmitter>().emitBlood = true;
+		enabled = false;
 	}
 }

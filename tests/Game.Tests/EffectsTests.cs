@@ -42,10 +42,11 @@ public class EffectsTests : GameTest
 		StartRun();
 		Kill();
 		Frames(10);
-		Assert.Null(Find("PixelBlood(Clone)"));
-		Get<PixelBloodEmitter>("Head").emitBlood = true; // as the head's animation turns it on
-		Frames(3);
-		Assert.NotNull(Find("PixelBlood(Clone)"));
+		Assert.NotNull(Find("PixelBlood(Clone)")); // the host's head animation turned the emitter on
+		Get<PixelBloodEmitter>("Head").emitBlood = false;
+		int drops = Object.FindObjectsOfType<PixelBlood>().Length;
+		Frames(6);
+		Assert.Equal(drops, Object.FindObjectsOfType<PixelBlood>().Length);
 	}
 
 	[Fact]
