@@ -91,9 +91,9 @@ public class RestartGameScript : Actions
             Time.timeScale = 1;
             // The copy is made before the GLOBAL object is destroyed and marked DontDestroyOnLoad,
             // so it survives the following scene load.
-            GameObject Kobold = (GameObject)GameObject.Instantiate(skipObject);
+            GameObject skipper = GameObject.Instantiate(skipObject);
             GameObject.Destroy(GameObject.FindGameObjectWithTag("GLOBAL"));
-            GameObject.DontDestroyOnLoad(Kobold);
+            GameObject.DontDestroyOnLoad(skipper);
             LoadLevelObject.SetActive(true);
         }
         else

@@ -114,7 +114,7 @@ public class AnimatedTexture : MonoBehaviour {
 		catch(Exception e){
 			Debug.Log(e.Message);
 		}
-		mr = GetComponent<MeshRenderer>() as MeshRenderer;
+		mr = GetComponent<MeshRenderer>();
 		gh = GRO.GH;
 		currentTextures = idleTextures;
 

@@ -136,7 +136,7 @@ public class BaseAI : MonoBehaviour {
         if(soul != null)
         {
 
-            GameObject tempY = Instantiate(soul) as GameObject;
+            GameObject tempY = Instantiate(soul);
             tempY.SetActive(true);
             // The soul appears 3 units to the right of the enemy.
             tempY.transform.position = new Vector3(transform.position.x + 3f, transform.position.y, transform.position.z);
@@ -232,7 +232,7 @@ public class BaseAI : MonoBehaviour {
         if (soul != null)
         {
 
-            GameObject tempY = Instantiate(soul) as GameObject;
+            GameObject tempY = Instantiate(soul);
             tempY.SetActive(true);
             tempY.transform.position = new Vector3(transform.position.x + 3f, transform.position.y, transform.position.z);
         }
@@ -282,25 +282,25 @@ public class BaseAI : MonoBehaviour {
     }
         /// <summary>
         /// This is the lower-root launch angle with g = -9, returned as radians times -100. For
-        /// x=10, y=0, speed 10 it gives sqrt(1900)=43.59, tan=56.41/-90, so about 56. An
+        /// x=10, y=0, speed 10 it gives sqrt(1900)=43.59, a tangent of 56.41/-90, so about 56. An
         /// out-of-reach target makes the root negative and gives NaN.
         /// </summary>
         public float CaluclateAngleOfTrajection(Vector3 fromPos, Vector3 TargetPos, float FireSpeed)
     {
         float AngleInRadians = 0;
         float g = -9;
-        float tan = 0;
+        float numerator = 0;
         float x = TargetPos.x - fromPos.x;
-        float xSquared = FireSpeed * FireSpeed;
-        float xToFour = FireSpeed * FireSpeed * FireSpeed * FireSpeed;
+        float speedSquared = FireSpeed * FireSpeed;
+        float speedToFour = FireSpeed * FireSpeed * FireSpeed * FireSpeed;
         //h in the formula  
         float y = TargetPos.y - fromPos.y;
-        float XSquredTimesY = x * x;
-        tan = xSquared - Mathf.Sqrt(xToFour - g * (g * XSquredTimesY + 2 * y * xSquared));
+        float xSquared = x * x;
+        numerator = speedSquared - Mathf.Sqrt(speedToFour - g * (g * xSquared + 2 * y * speedSquared));
 
-        float gByXSquildTimesg = g * x;
-        float divsionOfAboveByGTimesX = tan / gByXSquildTimesg;
-        AngleInRadians = Mathf.Atan(divsionOfAboveByGTimesX);
+        float gTimesX = g * x;
+        float tangent = numerator / gTimesX;
+        AngleInRadians = Mathf.Atan(tangent);
         return AngleInRadians * -100;
     }
 
@@ -324,9 +324,9 @@ public class BaseAI : MonoBehaviour {
         // Reactivates one random particle; does nothing when the list is empty.
         if(DamageParticles.Count > 0)
         {
-            int Randy = Random.Range(0, DamageParticles.Count);
-            DamageParticles[Randy].SetActive(true);
-            DamageParticles[Randy].GetComponent<AnimatedParticle>().ReProcess();
+            int index = Random.Range(0, DamageParticles.Count);
+            DamageParticles[index].SetActive(true);
+            DamageParticles[index].GetComponent<AnimatedParticle>().ReProcess();
         }
     }
 }

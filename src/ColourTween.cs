@@ -18,7 +18,7 @@ public class ColourTween : MonoBehaviour {
 			maxNumber = 20;
 		}
 		// For example, NumberAt 5 gives ratio 0.25, so 25% inner colour and 75% outer.
-		ratio = (float) maxNumber /20.0f;
+		ratio = maxNumber /20.0f;
 		outerRatio = 1.0f - ratio;
 		FinalColour = (InnerColour*ratio) + (OuterColour * outerRatio);
 		GetComponent<UILabel>().color = FinalColour;

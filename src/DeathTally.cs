@@ -305,7 +305,7 @@ public class DeathTally : MonoBehaviour {
 			GameObject.Find("GlobalVariable").GetComponent<GlobalHolder>().playerInfo.SavePlayerStats();
 			globalHolder.PlayBlood();
 			GameObject.Find ("GlobalVariable").GetComponent<GlobalHolder> ().SkipMenu = true;
-			GameObject skipper = GameObject.Instantiate (skipObject) as GameObject;
+			GameObject skipper = GameObject.Instantiate (skipObject);
 			// The skip object survives the scene load so the next scene can act on it.
 			GameObject.DontDestroyOnLoad (skipper);
 		}

@@ -102,7 +102,7 @@ public class DemonAI : MonoBehaviour {
 			// If spawning the fire effect fails, it is skipped silently so the kill still
 			// completes.
 			try{
-		GameObject FireExp = (GameObject) Instantiate(FireDeathBit);
+		GameObject FireExp = Instantiate(FireDeathBit);
 		FireExp.transform.position=transform.position;
 		FireExp.transform.rotation=transform.rotation;
 		FireExp.transform.parent=null;

@@ -23,7 +23,7 @@ public class GargoyleStatueScript : MonoBehaviour
 		// Whole-second seed: statues broken within the same second get the same reward.
 		Random.seed = (int)Time.timeSinceLevelLoad;
 		int RandomNumber = Random.Range(0,spawnObjects.Count);
-		GameObject go = Instantiate (spawnObjects[RandomNumber]) as GameObject; 
+		GameObject go = Instantiate (spawnObjects[RandomNumber]); 
 		// Four units along the statue's own x axis.
 		go.transform.position = transform.position + transform.TransformDirection(4,0,0);
 		go.SetActive(true);
@@ -33,9 +33,9 @@ public class GargoyleStatueScript : MonoBehaviour
 		
 		for(int s = 0; s<DestroyObjects.Length; s++)
 		{
-			GameObject go3 = Instantiate (DestroyObjects[s]) as GameObject; 
-			go3.transform.position = transform.position;
-			go3.SetActive(true);
+			GameObject destroyObject = Instantiate (DestroyObjects[s]); 
+			destroyObject.transform.position = transform.position;
+			destroyObject.SetActive(true);
 		}
 		
 		gameObject.SetActive(false);

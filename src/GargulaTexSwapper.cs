@@ -52,11 +52,11 @@ public class GargulaTexSwapper : MonoBehaviour {
     /// </summary>
     public void checkDamageAbility()
     {
-        GlobalHolder gbc = GameObject.FindGameObjectWithTag("GLOBAL").GetComponent<GlobalHolder>();
+        GlobalHolder gh = GameObject.FindGameObjectWithTag("GLOBAL").GetComponent<GlobalHolder>();
         AnimatedTexture at = GetComponent<AnimatedTexture>();
         PlayerStatHolder psh = GetComponent<PlayerStatHolder>();
         bool hasSetTexture = false;
-        if(gbc.playerInfo.playerSkills.orangeAttack.knows)
+        if(gh.playerInfo.playerSkills.orangeAttack.knows)
         {
             hasSetTexture = true;
             at.slashTextures = brilevanAttackOrangeOne;
@@ -64,23 +64,23 @@ public class GargulaTexSwapper : MonoBehaviour {
             at.slashComboOneTwoTextures = brilevanAttackOrangeThree;
             // DamageModifier is only set by the coloured attacks; the default branch leaves any
             // earlier value in place.
-            psh.DamageModifier = (int)(50);
+            psh.DamageModifier = 50;
         }
-        if(gbc.playerInfo.playerSkills.blueAttack.knows)
+        if(gh.playerInfo.playerSkills.blueAttack.knows)
         {
             hasSetTexture = true;
             at.slashTextures = brilevanAttackBlueOne;
             at.slashComboOneTextures = brilevanAttackBlueTwo;
             at.slashComboOneTwoTextures = brilevanAttackBlueThree;
-            psh.DamageModifier = (int)(75);
+            psh.DamageModifier = 75;
         }
-        if(gbc.playerInfo.playerSkills.greenAttack.knows)
+        if(gh.playerInfo.playerSkills.greenAttack.knows)
         {
             hasSetTexture = true;
             at.slashTextures = brilevanAttackGreenOne;
             at.slashComboOneTextures = brilevanAttackGreenTwo;
             at.slashComboOneTwoTextures = brilevanAttackGreenThree;
-            psh.DamageModifier = (int)(100);
+            psh.DamageModifier = 100;
         }
         // No coloured attack is known, so the base textures apply. The Four and Five lists and the
         // blur emitters are not used here.

@@ -22,7 +22,6 @@ public class HighScoreDisplayScript : MonoBehaviour
     void Start()
     {
         gbc = GameObject.FindGameObjectWithTag("GLOBAL").GetComponent<BrilevanBookConnector>();
-        GlobalHolder gbct = GameObject.FindGameObjectWithTag("GLOBAL").GetComponent<GlobalHolder>();
         // In the editor or when logged out, allUsers keeps its serialized value and is not sorted
         // here.
         if (!Application.isEditor && FB.IsLoggedIn)

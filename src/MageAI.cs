@@ -179,7 +179,7 @@ public class MageAI : BaseAI {
 	/// </summary>
 	void SpawnGroundShot(){
 	    Camera.main.GetComponent<CameraScripts>().PlayAudio(groundAudio);
-	    GameObject go = Instantiate(GroundBall) as GameObject;
+	    GameObject go = Instantiate(GroundBall);
 	    go.transform.position = GroundTransform.position;
 	    go.transform.rotation.eulerAngles.Set(0, 0, 0);
 	    go.SetActive(true);
@@ -187,7 +187,7 @@ public class MageAI : BaseAI {
 
 	void SpawnAirShot(){
 	    Camera.main.GetComponent<CameraScripts>().PlayAudio(airAudio);
-	    GameObject go = Instantiate(AirBall) as GameObject;
+	    GameObject go = Instantiate(AirBall);
 	    go.transform.position = AirTransform.position;
 	    go.transform.rotation.eulerAngles.Set(0, 0, 0);
 	    go.SetActive(true);
@@ -199,10 +199,10 @@ public class MageAI : BaseAI {
 	    GRO.BackgroundBuildingScripts.Stop = false;
 	    // rnd is always zero, so the body parts always spawn.
 	    var rnd = 0;
-	     Vector2 tok2d = new Vector2(
+	     Vector2 pos = new Vector2(
 	        Camera.main.WorldToScreenPoint(transform.position).x,
 	        Screen.height - Camera.main.WorldToScreenPoint(transform.position).y);
-	    Camera.main.GetComponent<CollectorGUI>().AddScore(tok2d, 1);
+	    Camera.main.GetComponent<CollectorGUI>().AddScore(pos, 1);
 	    GRO.psh.SorcerersKilled++;
 	    GRO.KillCounter.Increment = true;
 			GRO.BloodRushCounter.Activate = true;
@@ -239,7 +239,7 @@ public class MageAI : BaseAI {
 	    }
 		GRO.BloodRushCounter.GetComponent<BloodrushCounter>().Activate = true;
 	    if(soul != null){
-	        GameObject blood = Instantiate(soul) as GameObject;
+	        GameObject blood = Instantiate(soul);
 	        blood.SetActive(true);
 	        // The soul drops three units to the right of the body.
 	        blood.transform.position = new Vector3(transform.position.x + 3 , transform.position.y, transform.position.z);

@@ -26,18 +26,18 @@ public class MageCollider : MonoBehaviour {
                 {
                     if (other.GetComponent<AnimatedTexture>().state == "Slash Stomp")
                     {
-                        GameObject bpp = Instantiate(linkedAI.BloodPool) as GameObject;
-                        bpp.transform.position = transform.position;
+                        GameObject bloodPool = Instantiate(linkedAI.BloodPool);
+                        bloodPool.transform.position = transform.position;
 
-                        bpp.transform.parent = null;
-                        bpp.SetActive(true);
+                        bloodPool.transform.parent = null;
+                        bloodPool.SetActive(true);
                     }
                     else if (other.GetComponent<RageModeBehaviour>().IsInRageMode)
                     {
-                        GameObject bpp = Instantiate(linkedAI.BloodPool2) as GameObject;
-                        bpp.transform.position = transform.position;
-                        bpp.transform.parent = null;
-                        bpp.SetActive(true);
+                        GameObject bloodPool = Instantiate(linkedAI.BloodPool2);
+                        bloodPool.transform.position = transform.position;
+                        bloodPool.transform.parent = null;
+                        bloodPool.SetActive(true);
                     }
                     else if (GRO.PlayerAnimatedTexture.state == "Burst Uppercut")
                     {
@@ -76,17 +76,17 @@ public class MageCollider : MonoBehaviour {
             if(other.tag == "BASH"){
                 if(other.GetComponent<RageModeBehaviour>().IsInRageMode || other.GetComponent<AnimatedTexture>().state == "Slash Stomp" || other.GetComponent<AnimatedTexture>().state == "Burst ShoulderCharge" || other.GetComponent<AnimatedTexture>().state == "Burst Uppercut" || other.GetComponent<AnimatedTexture>().state == "Slash Swoop"){
                     if(other.GetComponent<AnimatedTexture>().state == "Slash Stomp"){
-                        GameObject bpp = Instantiate(linkedAI.BloodPool) as GameObject;
-                        bpp.transform.position = transform.position;
+                        GameObject bloodPool = Instantiate(linkedAI.BloodPool);
+                        bloodPool.transform.position = transform.position;
                         
-                        bpp.transform.parent = null;
-                        bpp.SetActive(true);
+                        bloodPool.transform.parent = null;
+                        bloodPool.SetActive(true);
                     }
                     else if(other.GetComponent<RageModeBehaviour>().IsInRageMode){
-                        GameObject bpp = Instantiate(linkedAI.BloodPool2) as GameObject;
-                        bpp.transform.position = transform.position;
-                        bpp.transform.parent = null;
-                        bpp.SetActive(true);
+                        GameObject bloodPool = Instantiate(linkedAI.BloodPool2);
+                        bloodPool.transform.position = transform.position;
+                        bloodPool.transform.parent = null;
+                        bloodPool.SetActive(true);
                     }
 
 			        linkedAI.GetComponent<MageAI>().HealthAt = 0;

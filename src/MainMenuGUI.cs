@@ -87,15 +87,15 @@ public class MainMenuGUI : MonoBehaviour
 	
 	void Update()
 	{
-		float yD = ShadowingButtonAnimation.y;
+		float shadowY = ShadowingButtonAnimation.y;
 
 		// The 2.6 thresholds sit inside the ±3 targets, so direction flips before the target is
 		// reached and the shadow bobs between them.
-		if (yD < -2.6f)
+		if (shadowY < -2.6f)
 		{
 			moveSet = "down";
 		}
-		else if (yD > 2.6f)
+		else if (shadowY > 2.6f)
 		{
 			moveSet = "up";
 		}

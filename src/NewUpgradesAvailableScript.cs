@@ -14,12 +14,12 @@ public class NewUpgradesAvailableScript : MonoBehaviour {
 			GetComponent<BoxCollider>().enabled=true;
 			timerLeft-=Time.deltaTime;
 			// Alpha stays 1 until two seconds remain, then fades: at one second left it is 0.5.
-			float temp =timerLeft/2f;
-			if(temp>1f)
+			float alpha =timerLeft/2f;
+			if(alpha>1f)
 			{
-				temp=1f;
+				alpha=1f;
 			}
-			GetComponent<UIPanel>().alpha=temp;
+			GetComponent<UIPanel>().alpha=alpha;
 		}
 		else
 		{

@@ -17,13 +17,13 @@ public class PixelBloodEmitter : MonoBehaviour {
         if (emitBlood && timer > 2)
         {
             timer = 0;
-            GameObject bl = Instantiate(bloodObject) as GameObject;
-            bl.transform.position = transform.position;
-            bl.transform.rotation = transform.rotation;
+            GameObject drop = Instantiate(bloodObject);
+            drop.transform.position = transform.position;
+            drop.transform.rotation = transform.rotation;
 
             // Adds up to 20 degrees of random spread before pushing each drop along its down axis.
-            bl.transform.Rotate(0, 0, Random.Range(-20,20));
-                bl.GetComponent<Rigidbody>().AddForce(bl.transform.up * -30000);
+            drop.transform.Rotate(0, 0, Random.Range(-20,20));
+                drop.GetComponent<Rigidbody>().AddForce(drop.transform.up * -30000);
         }
 	}
 }

@@ -268,10 +268,9 @@ public class PlayerControls : MonoBehaviour
 				}
 				else if(WallAttack > 0)
 				{
-					float tempResult = WallAttack;
 					// The wall attack step scales with its remaining time and ignores currRate. At
 					// 0.8 left and a 0.02 s step that is 0.02*40*0.8 = 0.64 units.
-					transform.GetComponent<Rigidbody>().MovePosition(Vector3.MoveTowards(transform.position,transform.position + (transform.TransformDirection(new Vector3(-1,0,0))*100),Time.deltaTime*40*tempResult));
+					transform.GetComponent<Rigidbody>().MovePosition(Vector3.MoveTowards(transform.position,transform.position + (transform.TransformDirection(new Vector3(-1,0,0))*100),Time.deltaTime*40*WallAttack));
 					WallAttack -= Time.deltaTime;
 					if(WallAttack <= 0)
 					{
@@ -281,7 +280,6 @@ public class PlayerControls : MonoBehaviour
 				}
 				else if(AirSlash > 0)
 				{
-					float tempResult = AirSlash;
 					transform.GetComponent<Rigidbody>().MovePosition(Vector3.MoveTowards(transform.position,transform.position + (transform.TransformDirection(new Vector3(-1,0,0))*100),Time.deltaTime*20*currRate));
 					AirSlash -= Time.deltaTime;
 					if(AirSlash <= 0)
@@ -293,7 +291,6 @@ public class PlayerControls : MonoBehaviour
 				else if(SwoopSlash > 0)
 				{
 					canSwoop = false;
-					float tempResult = SwoopSlash;
 					// The swoop starts at 0.5 s and scales with time left. The first 0.02 s step
 					// moves 0.02*100*0.5 = 1 unit and decays toward zero.
 					transform.GetComponent<Rigidbody>().MovePosition(Vector3.MoveTowards(transform.position,transform.position + (transform.TransformDirection(new Vector3(-1,0,0))*100),Time.deltaTime*100*SwoopSlash));
@@ -339,8 +336,7 @@ public class PlayerControls : MonoBehaviour
 					// countdown below.
 					if(!buildingDodge)
 					{
-						float tempResult = DodgeTimer;
-						transform.GetComponent<Rigidbody>().MovePosition(Vector3.MoveTowards(transform.position,transform.position + (transform.TransformDirection(new Vector3(-1,0,0))*100),Time.deltaTime*40*tempResult));
+						transform.GetComponent<Rigidbody>().MovePosition(Vector3.MoveTowards(transform.position,transform.position + (transform.TransformDirection(new Vector3(-1,0,0))*100),Time.deltaTime*40*DodgeTimer));
 						DodgeTimer -= Time.deltaTime;
 					}
 				}
@@ -962,7 +958,7 @@ public class PlayerControls : MonoBehaviour
 
 				BuildingDragTimer = 1f;
 				transform.GetComponent<Rigidbody>().velocity = new Vector3(0,-8,0);
-				CameraScripts tempcs = (CameraScripts)Camera.main.GetComponent<CameraScripts>();
+				CameraScripts tempcs = Camera.main.GetComponent<CameraScripts>();
 				tempcs.pitNearby = false;
 				tempcs.PlayAudio(impactSound);
 				GRO.CamShake.Shake();

@@ -50,7 +50,7 @@ public class PlayerStatHolder : MonoBehaviour
     AnimatedTexture AT;
     DeathCinematic DC;
     GUIScript guiscript;
-    GameObject gg;
+    GameObject gameOverPanel;
     PlayerControls pc;
     GameObject Camera;
 
@@ -78,7 +78,7 @@ public class PlayerStatHolder : MonoBehaviour
         AT = GetComponent<AnimatedTexture>();
         DC = GetComponent<DeathCinematic>();
         guiscript = UnityEngine.Camera.main.GetComponent<GUIScript>();
-        gg = GameObject.Find("In Game UI (2D)").GetComponent<InGameController>().GameOverPanel;
+        gameOverPanel = GameObject.Find("In Game UI (2D)").GetComponent<InGameController>().GameOverPanel;
         pc = GetComponent<PlayerControls>();
         Camera = UnityEngine.Camera.main.gameObject;
 
@@ -122,7 +122,7 @@ public class PlayerStatHolder : MonoBehaviour
             AT.enabled = false;
             DC.enabled = true;
             DC.deathType = "DeathOne";
-            DeathTally dt = gg.GetComponent<DeathTally>();
+            DeathTally dt = gameOverPanel.GetComponent<DeathTally>();
             {
                 // The slot order is pikemen, archers, knights, sorcerers, demons, then distance.
                 // Knights come before sorcerers here, unlike the field order.

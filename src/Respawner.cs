@@ -28,21 +28,21 @@ public class Respawner : MonoBehaviour {
         transform.rotation = Quaternion.Euler(new Vector3(0,180,0));
         transform.GetComponent<PlayerControls>().Rot = Quaternion.Euler(new Vector3(0, 180, 0));
         CameraHolder.GetComponent<cameraDropoff>().ReAttach();
-        Vector3 v3 = new Vector3(0,0,0);
-        // With no SpawnPoint-tagged objects, v3 stays at zero and the player lands at (-5,-1,0).
-        float fl = float.MaxValue;
-        GameObject[]  gos = GameObject.FindGameObjectsWithTag("SpawnPoint");
-        for(int i = 0; i <gos.Length; i++)
+        Vector3 spawnPosition = new Vector3(0,0,0);
+        // With no SpawnPoint-tagged objects, spawnPosition stays at zero and the player lands at (-5,-1,0).
+        float nearest = float.MaxValue;
+        GameObject[]  spawnPoints = GameObject.FindGameObjectsWithTag("SpawnPoint");
+        for(int i = 0; i <spawnPoints.Length; i++)
         {
-            if(Vector3.Distance(transform.position,gos[i].transform.position) < fl)
+            if(Vector3.Distance(transform.position,spawnPoints[i].transform.position) < nearest)
             {
-                fl = Vector3.Distance(transform.position, gos[i].transform.position);
+                nearest = Vector3.Distance(transform.position, spawnPoints[i].transform.position);
                 // Keeps the player's own z, so only x and y come from the spawn point.
-                v3 = new Vector3(gos[i].transform.position.x, gos[i].transform.position.y, transform.position.z);
+                spawnPosition = new Vector3(spawnPoints[i].transform.position.x, spawnPoints[i].transform.position.y, transform.position.z);
             }
         }
         // Places the player 5 units left and 1 unit below the chosen spawn point.
-        transform.position = v3+ new Vector3(-5,-1,0);
+        transform.position = spawnPosition+ new Vector3(-5,-1,0);
         DeathPanel.SetActive(false);
         GetComponent<DeathCinematic>().enabled = false;
         // Clears the death grayscale effect.

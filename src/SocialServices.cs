@@ -43,7 +43,7 @@ public class SocialServicesAchievementData
         set
         {
             // For example 4 steps gives 0.25 per step; 0 gives infinity.
-            percentageToIncrement = 1.0f / ((float)value);
+            percentageToIncrement = 1.0f / value;
             _amountRequired = value;
         }
     }

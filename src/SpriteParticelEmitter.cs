@@ -46,38 +46,38 @@ public class SpriteParticelEmitter : MonoBehaviour {
 
 
 
-					GameObject tp = ((GameObject)Instantiate(SpriteParticle, transform.position+new Vector3(0,0,.05f), Quaternion.Euler(0,180,transform.rotation.eulerAngles.z)));
+					GameObject particle = ((GameObject)Instantiate(SpriteParticle, transform.position+new Vector3(0,0,.05f), Quaternion.Euler(0,180,transform.rotation.eulerAngles.z)));
 					if(Pickup){
-					tp.transform.parent=null;
+					particle.transform.parent=null;
 					}
-					tp.SetActive(true);
+					particle.SetActive(true);
 					// A spawned sprite takes the emitter's texture and, unless DoNotScale is set,
 					// its scale. Pickup spawns keep the template's own texture and scale.
 					if(transform.GetComponent<Renderer>()!=null){
-						if(tp.GetComponent<Sprite>()!=null && !Pickup){
-							tp.GetComponent<Sprite>().mainTexture=transform.GetComponent<Renderer>().material.mainTexture;
+						if(particle.GetComponent<Sprite>()!=null && !Pickup){
+							particle.GetComponent<Sprite>().mainTexture=transform.GetComponent<Renderer>().material.mainTexture;
 							if(!DoNotScale){
-							tp.transform.localScale = transform.localScale;
+							particle.transform.localScale = transform.localScale;
 							}
 						}
 						else if(!Pickup && !DoNotScale){
-							tp.transform.rotation = transform.rotation;
+							particle.transform.rotation = transform.rotation;
 						}
 
 					}
 
 			
 
-					if(tp.GetComponent<Rigidbody>()!=null){
+					if(particle.GetComponent<Rigidbody>()!=null){
 					// A non-zero world velocity wins. Local velocity is turned into world space
 					// through the spawned object's own rotation.
 					if(worldVelocity.magnitude!=0){
-						tp.transform.GetComponent<Rigidbody>().velocity = worldVelocity;
+						particle.transform.GetComponent<Rigidbody>().velocity = worldVelocity;
 						
 					}
 						else if(localVelocity.magnitude!=0){
 					
-						tp.transform.GetComponent<Rigidbody>().velocity = tp.transform.TransformDirection(localVelocity);
+						particle.transform.GetComponent<Rigidbody>().velocity = particle.transform.TransformDirection(localVelocity);
 						}
 					}
 

@@ -11,7 +11,7 @@ public class UIPlaySound : MonoBehaviour
 
     void Start()
     {
-        audio = GetComponent<AudioSource>() as AudioSource;
+        audio = GetComponent<AudioSource>();
     }
 
     /// <summary>

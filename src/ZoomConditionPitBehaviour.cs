@@ -13,14 +13,14 @@ public class ZoomConditionPitBehaviour : MonoBehaviour
     public bool IsIn;
     CameraScripts mCameraScripts;
     PlayerControls pc;
-    GameObject bash;
+    GameObject player;
     public bool follow = true;
     // Use this for initialization
     void Start()
     {
-        bash = GameObject.FindGameObjectWithTag("BASH");
+        player = GameObject.FindGameObjectWithTag("BASH");
         mCameraScripts = Camera.main.GetComponent<CameraScripts>();
-        pc = bash.GetComponent<PlayerControls>();
+        pc = player.GetComponent<PlayerControls>();
     }
 
     // Update is called once per frame
@@ -37,7 +37,7 @@ public class ZoomConditionPitBehaviour : MonoBehaviour
             {
                 // A gap counts when within 50 units of the camera's x, unless the player is on the
                 // side of a building.
-                if (Mathf.Abs((float)headGapDistance - (float)gaps[i]) < 50 && !pc.onSideBuilding)
+                if (Mathf.Abs(headGapDistance - gaps[i]) < 50 && !pc.onSideBuilding)
                 {
                     mCameraScripts.pitNearby = true;
                 }

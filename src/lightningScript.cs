@@ -55,14 +55,14 @@ public class lightningScript : MonoBehaviour
                 l.Update(Time.deltaTime, this);
             }
             //rotating the particles with the camera view so lightning always shows up on the screen
-            Particle[] l1 = GetComponent<ParticleEmitter>().particles;
-            for (int i = 0; i < l1.Length; i++)
+            Particle[] particles = GetComponent<ParticleEmitter>().particles;
+            for (int i = 0; i < particles.Length; i++)
             {
                 // Matches each particle's rotation to the camera's roll so the bolt stays upright
                 // on screen.
-                l1[i].rotation = Camera.main.transform.eulerAngles.z;
+                particles[i].rotation = Camera.main.transform.eulerAngles.z;
             }
-            GetComponent<ParticleEmitter>().particles = l1;
+            GetComponent<ParticleEmitter>().particles = particles;
         }
     }
     public void PopLightning()
