@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 4: the endless city.</summary>
+/// <summary>The endless city.</summary>
 public class CityTests : GameTest
 {
 	static float PlayerX { get { return Pc.transform.position.x; } }

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 3: run, jump, glide, slash, dodge and block from the on-screen buttons or the keys.</summary>
+/// <summary>Run, jump, glide, slash, dodge and block from the on-screen buttons or the keys.</summary>
 public class ControlsTests : GameTest
 {
 	static Vector3 Velocity { get { return Pc.GetComponent<Rigidbody>().velocity; } }

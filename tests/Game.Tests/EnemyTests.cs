@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 5: ground enemies fight and die. Job 6: mages, demons and gargoyle statues.</summary>
+/// <summary>Ground enemies fight and die; mages, demons and gargoyle statues.</summary>
 public class EnemyTests : GameTest
 {
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 7: souls, coins and in-run power-ups. Enemies die to one orange slash here.</summary>
+/// <summary>Souls, coins and in-run power-ups. Enemies die to one orange slash here.</summary>
 public class PickupTests : GameTest
 {
 	[Fact]

@@ -1,6 +1,6 @@
 using Xunit;
 
-/// <summary>Job 2: the pre-run power-up shop.</summary>
+/// <summary>The pre-run power-up shop.</summary>
 public class ShopTests : GameTest
 {
 	static void OpenShop(int coins)
