@@ -148,7 +148,7 @@ public class GUIScript : MonoBehaviour {
         }
 		// Ratio example: 30 of 120 health gives 0.25, and the bar eases toward it by
 		// RateOfAnimation each frame.
-		actualBarRatio = (float)psh.Health / (float)psh.MaxHealth;
+		actualBarRatio = (float)psh.Health / psh.MaxHealth;
 		BarRatio = Vector2.Lerp (BarRatio, new Vector2 (actualBarRatio, BarRatio.y), RateOfAnimation);
 
 	}

@@ -31,7 +31,7 @@ public class PlayerStatHolder : MonoBehaviour
     public GUIStyle textStyle;
     public GUIStyle introStart;
 
-    private PlayerCharacteristics s;
+    private PlayerCharacteristics playerSkills;
     public int playerScore;
     int EnemyKillScore;
     public int DistanceScore;
@@ -72,7 +72,7 @@ public class PlayerStatHolder : MonoBehaviour
     // Use this for initialization
     void Start ()
     {
-        s = GameObject.FindGameObjectWithTag("GLOBAL").GetComponent<GlobalHolder>().playerInfo.playerSkills;
+        playerSkills = GameObject.FindGameObjectWithTag("GLOBAL").GetComponent<GlobalHolder>().playerInfo.playerSkills;
         InGamePanel = GameObject.FindGameObjectWithTag("InGamePanel");
         GP = InGamePanel.GetComponent<GamePanel>();
         AT = GetComponent<AnimatedTexture>();
@@ -112,10 +112,10 @@ public class PlayerStatHolder : MonoBehaviour
         // effects end along with the run.
         if (Health <= 0)
         {
-            s.superFlight.Activated = false;
-            s.stoneSkin.Activated = false;
-            s.soulAttract.Activated = false;
-            s.soulDoubleUp.Activated = false;
+            playerSkills.superFlight.Activated = false;
+            playerSkills.stoneSkin.Activated = false;
+            playerSkills.soulAttract.Activated = false;
+            playerSkills.soulDoubleUp.Activated = false;
             GetComponent<PlayerControls>().SkillUpdate();
 
             Health = 0;
@@ -200,7 +200,7 @@ public class PlayerStatHolder : MonoBehaviour
         // The score is rebuilt from the counters every frame rather than accumulated.
         playerScore = DistanceScore + EnemyKillScore;
 
-        SoulsCollected = s.SoulsAcquired;
+        SoulsCollected = playerSkills.SoulsAcquired;
 
 	}
 
@@ -281,11 +281,11 @@ public class PlayerStatHolder : MonoBehaviour
     public void AddSoul(int amnt)
     {
         GRO.AT.IncrementAchievement(ACHID.SoulAchievements, 1);
-        s.SoulsAcquired++;
+        playerSkills.SoulsAcquired++;
         if (GetComponent<PlayerControls>().GRO.GH.playerInfo.playerSkills.soulDoubleUp.Activated)
         {
             GRO.AT.IncrementAchievement(ACHID.SoulAchievements, 1);
-            s.SoulsAcquired++;
+            playerSkills.SoulsAcquired++;
         }
     }
 
